@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using InternetOrder.ru.lannovan_omsk.server1c;
+
+namespace InternetOrder
+{
+    /// <summary>
+    /// Класс обертка для Заявки
+    /// </summary>
+    public class ClaimView
+    {
+        /// <summary>
+        /// Null only after the parameterless constructor. Only FixPrice checks it, so set it before
+        /// calling the other methods.
+        /// </summary>
+        private Заявка _claim;
+        private bool _selected;
+
+        public Заявка Claim
+        {
+            get { return _claim; }
+            set { _claim = value; }
+        }
+
+        public bool Selected
+        {
+            get { return _selected; }
+            set { _selected = value; }
+        }
+
+        /// <summary>
+        /// Holds the lines whose price differed from the price list at the last SetTmpPriceRows
+        /// call. It is empty until that call.
+        /// </summary>
+        private List<СтрокаТаблицы> _changedRows = new List<СтрокаТаблицы>();
+
+        public ClaimView()
+        {
+        }
+
+        public ClaimView(Заявка claim)
+        {
+            _claim = claim;
+        }
+
+        public static explicit operator ClaimView(Заявка claim)
+        {
+            ClaimView c = new ClaimView(claim);
+            return c;
+        }
+
+        public static implicit operator Заявка(ClaimView claim)
+        {
+            return claim.Claim;
+        }
+
+        /// <summary>
+        /// Lines with no matching product code in the price list drop out of the join. A code
+        /// listed twice in the price list can yield the same line twice.
+        /// </summary>
+        public void SetTmpPriceRows()
+        {
+            if ((PriceDataController.Instance.Price != null) && (_claim.СтрокиДокумента != null))
+            {
+                var changedRows = (from cl in _claim.СтрокиДокумента
+                                   join pr in PriceDataController.Instance.Price.СтрокиПрайса on cl.КодТовара equals pr.КодТовара
+                                   select new { cl, pr }
+                                   into a
+                                   where a.cl.Цена != a.pr.Цена
+                                   select a.cl
+                                   ).ToList();
+                _changedRows = changedRows;
+            }
+        }
+
+        /// <summary>
+        /// True if at least one line's price differs from the price list. False when there is no
+        /// price list or no lines. Unlike SetTmpPriceRows, it does not store the rows.
+        /// </summary>
+        public bool CheckClaimForChangePrice()
+        {
+            if ((PriceDataController.Instance.Price != null) && (_claim.СтрокиДокумента != null))
+            {
+                var changedRows = (from cl in _claim.СтрокиДокумента
+                                   join pr in PriceDataController.Instance.Price.СтрокиПрайса on cl.КодТовара equals pr.КодТовара
+                                   select new { cl, pr }
+                                       into a
+                                       where a.cl.Цена != a.pr.Цена
+                                       select a.cl
+                                       ).ToList();
+                if (changedRows.Count() == 0) return false;
+                return true;
+            }
+            return false;
+        }
+
+        public void FixPrice()
+        {
+            if ((PriceDataController.Instance.Price != null) && (_claim != null))
+            {
+                // Captures the differing lines before their prices are overwritten, so the stored
+                // list still names the lines that had old prices.
+                SetTmpPriceRows();
+                var priceItems = from cl in _claim.СтрокиДокумента
+                                 join pr in PriceDataController.Instance.Price.СтрокиПрайса on cl.КодТовара equals pr.КодТовара
+                                 select new {cl, pr};
+                foreach (var pair in priceItems)
+                {
+                    // Every matched line gets the list price, changed or not. With duplicate codes
+                    // in the price list, the last match wins.
+                    pair.cl.Цена = pair.pr.Цена;
+                }
+                // Totals must be recalculated after prices change.
+                ClaimHelper.UpdateTotalAmmount(_claim);
+            }
+        }
+
+        public List<СтрокаТаблицы> GetChangedRows()
+        {
+            CheckClaimForChangePrice();
+            return _changedRows;
+        }
+
+        public override bool Equals(object obj)
+        {
+            if (obj is ClaimView)
+            {
+                // Two views are equal when their claims have the same КодЗаявки. Other objects
+                // fall back to the base comparison.
+                return ((ClaimView)obj)._claim.КодЗаявки == _claim.КодЗаявки;
+            }
+            return base.Equals(obj);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace InternetOrder.DomainObject
+{
+    /// <summary>
+    /// Server-side stages come first; NotSended and Sended track local sending state.
+    /// </summary>
+    public enum ComplaintStatus
+    {
+        Accept,
+        InWork,
+        Expedition,
+        Done,
+        Failure,
+        NotSended,
+        Sended
+    }
+}

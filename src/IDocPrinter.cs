@@ -1,0 +1,10 @@
+namespace InternetOrder
+{
+    /// <summary>
+    /// Printing contract for documents.
+    /// </summary>
+    interface IDocPrinter
+    {
+        void Print();
+    }
+}

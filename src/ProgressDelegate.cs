@@ -1,0 +1,7 @@
+namespace InternetOrder
+{
+    /// <summary>
+    /// Signature for transfer progress callbacks.
+    /// </summary>
+    public delegate void ProgressDelegate(object sender, ProgressEventArgs e);
+}

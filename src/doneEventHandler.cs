@@ -1,0 +1,15 @@
+namespace InternetOrder {
+    public delegate void DoneEventHandler(object obj, DoneUpdateEventArgs arg);
+
+    /// <summary>
+    /// The two flags are independent, so one update may set both.
+    /// </summary>
+    public class DoneUpdateEventArgs {
+        public bool HaveNewComplaint;
+        public bool HavePriceChange;
+        public DoneUpdateEventArgs(bool _haveNewComplaint, bool _havePriceChange) {
+            HaveNewComplaint = _haveNewComplaint;
+            HavePriceChange  = _havePriceChange;
+        }
+    }
+}
