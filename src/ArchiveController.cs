@@ -1,7 +1,6 @@
 namespace InternetOrder
 {
     using InternetOrder.ru.lannovan_omsk.server1c;
-    using Mono.Linq;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Text.RegularExpressions;
-using Mono.Linq;
 using InternetOrder.Properties;
 using InternetOrder.ru.lannovan_omsk.server1c;
 
@@ -274,7 +273,7 @@ namespace InternetOrder
         public void SendClaim(IProgressVisualizer visualizer, IServiceFactory factory)
         {
             visualizer.SetProgressText("Отправка заявок...");
-            using (MedzakazWS ws = factory.GetService())
+            using (DranonexWS ws = factory.GetService())
             {
                 // The loop walks this snapshot because selected claims are removed from _newClaims
                 // inside it, which would break enumeration of the live list.

@@ -8,8 +8,6 @@ using InternetOrder.ru.lannovan_omsk.server1c;
 using InternetOrder.UI;
 using InternetOrder.UI.SettingsForm;
 using InternetOrder.Utils;
-using InternetOrder.Utils.Complaint;
-using Зона=InternetOrder.ru.lannovan_omsk.server1c.Зона;
 
 namespace InternetOrder
 {

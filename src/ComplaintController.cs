@@ -4,7 +4,6 @@ using System.Linq;
 using InternetOrder.DomainObject;
 using InternetOrder.ru.lannovan_omsk.server1c;
 
-using Mono.Linq;
 
 using System.Collections.Generic;
 using System.Windows.Forms;

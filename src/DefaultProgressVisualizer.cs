@@ -75,6 +75,18 @@ namespace InternetOrder
 
 		public bool CancelReqested { get; private set; }
 
+		/// <summary>
+		/// The work is done: the form that hosts this panel closes.
+		/// </summary>
+		public void Complete()
+		{
+			AsyncHelper.Post(_asyncOp, delegate
+			                           	{
+			                           		Form host = FindForm();
+			                           		if (host != null) host.Close();
+			                           	});
+		}
+
 		private void CancelButtonClick(object sender, EventArgs e)
 		{
 			// Only sets a flag, which the worker has to poll. The button is disabled so further

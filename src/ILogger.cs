@@ -20,7 +20,7 @@ namespace InternetOrder
         /// <summary>
         /// Raised for each logged message so the UI can show it.
         /// </summary>
-        event EventHandler<LogEventArgs> OnLog;
+        event System.EventHandler<LogEventArgs> OnLog;
 
         void Log(LogEventType et, string message);
     }

@@ -8,7 +8,7 @@ namespace InternetOrder
     /// </summary>
     public interface IServiceFactory : IDisposable
     {
-        MedzakazWS GetService();
+        DranonexWS GetService();
         /// <summary>
         /// Attach the visualizer before GetService so progress is reported.
         /// </summary>

@@ -32,7 +32,7 @@ namespace InternetOrder
 
         #region ILogger Members
 
-        public event EventHandler<LogEventArgs> OnLog;
+        public event System.EventHandler<LogEventArgs> OnLog;
 
         public string LastMessage { get; private set; }
 

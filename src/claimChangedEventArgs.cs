@@ -13,7 +13,6 @@ namespace InternetOrder {
             Type    = _type;
         }
     }
-    public delegate void ClaimChangedEventHandler(object sender, ClaimChangedEventArgs e);
 
     public enum ClaimChangedType {
         ClaimItemAdd,

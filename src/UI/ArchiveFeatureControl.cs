@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
-using Mono.Linq.Expressions;
 using InternetOrder.ru.lannovan_omsk.server1c;
 
 namespace InternetOrder.UI {

@@ -1,0 +1,8 @@
+// SHELL: temporary, to be replaced by the real implementation.
+using System.Windows.Forms;
+namespace InternetOrder.UI.SettingsForm
+{
+    public class SettingsForm : Form
+    {
+    }
+}
