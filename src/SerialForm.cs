@@ -1,9 +1,15 @@
-// SHELL: temporary, to be replaced by the real implementation.
-using System.Windows.Forms;
 namespace InternetOrder
 {
-    public class SerialForm : Form
+    /// <summary>
+    /// Modal input of a product serial: the bill-number dialog with its own captions.
+    /// </summary>
+    public class SerialForm : BillForm
     {
-        public string NumberString { get { return ""; } }
+        public SerialForm()
+        {
+            Name = "SerialForm";
+            Text = "Сертификат по серии";
+            _captionLabel.Text = "Серия товара:";
+        }
     }
 }

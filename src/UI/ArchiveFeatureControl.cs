@@ -442,7 +442,7 @@ namespace InternetOrder.UI {
             // clSelect
             // 
             this.clSelect.DataPropertyName = "Select";
-            this.clSelect.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this.clSelect.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.clSelect.HeaderText = "";
             this.clSelect.Name = "clSelect";
             this.clSelect.Width = 30;

@@ -47,7 +47,7 @@ namespace InternetOrder.UI
         {
             InitializeComponent();
             _billData = billData;
-            Text = StringUtils.FormatStr("Печатная форма накладной {0}","Test");
+            Text = StringUtils.FormatStr("Печатная форма накладной № {0}", billData.ДокументНомер);
             Load += new EventHandler(ReportFormLoadBill);
         }
         private void ReportFormLoadBill(object sender, EventArgs e)
