@@ -113,6 +113,7 @@ namespace InternetOrder
                     }
                     _bills.Add(the_bill);
 	            }
+                NotifyPropertyChanged("Bills");
             }
         }
 
