@@ -128,10 +128,10 @@ namespace InternetOrder.Tests
                 Assert.Equal(new[] { "700001;" + date + ";;101;Парацетамол табл. 500 мг №10;Фармстандарт;2;50.80;4.62;23.09;46.18;ПЦ0524;31.05.2028;0;21.00;23.09;Россия;" +
                                      "РОСС RU.ФМ01.Д10101;31.05.2028;ЛС-000101;ООО «Центр сертификации лекарств»;10;шт;1;;;9.95;25.40" },
                              File.ReadAllLines(Path.Combine(folder, "700001_1001.csv"), Encoding.GetEncoding(1251)));
-                // The registry date and ЦенаГР follow the current culture, ГоденДо the invariant one.
+                // The dates and ЦенаГР follow the current culture (a NumberFormatInfo formats no date).
                 Assert.Equal(new[] { "[Header]", "700001;" + date.Remove(6, 2), "[Body]",
                                      "101;Парацетамол табл. 500 мг №10;Фармстандарт;Россия;2;23.09;10;23.09;;4601234000101;" + new DateTime(2019, 3, 12) + ";21,00;" +
-                                     "Серия 1|ПЦ0524|РОСС RU.ФМ01.Д10101||ООО «Центр сертификации лекарств»|05/31/2028 00:00:00;1;50.80" },
+                                     "Серия 1|ПЦ0524|РОСС RU.ФМ01.Д10101||ООО «Центр сертификации лекарств»|" + new DateTime(2028, 5, 31) + ";1;50.80" },
                              File.ReadAllLines(Path.Combine(folder, "700001_1001.txt"), Encoding.GetEncoding(1251)));
             }
         }
