@@ -66,7 +66,7 @@ namespace InternetOrder
             this._grid.AllowUserToAddRows = false;
             this._grid.AllowUserToDeleteRows = false;
             this._grid.AutoGenerateColumns = false;
-            this._grid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
+            this._grid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this._grid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this._nameColumn,
             this._serialColumn,
