@@ -35,10 +35,11 @@ namespace InternetOrder.Tests
                                              RedirectStandardError = true
                                          });
             _process.OutputDataReceived += (s, e) => { };
-            _process.ErrorDataReceived += (s, e) => { };
+            var errors = new System.Text.StringBuilder();
+            _process.ErrorDataReceived += (s, e) => { lock (errors) errors.AppendLine(e.Data); };
             _process.BeginOutputReadLine();
             _process.BeginErrorReadLine();
-            for (int i = 0; i < 200; i++)
+            for (int i = 0; i < 200 && !_process.HasExited; i++)
             {
                 try
                 {
@@ -53,7 +54,8 @@ namespace InternetOrder.Tests
                     Thread.Sleep(100);
                 }
             }
-            throw new InvalidOperationException("The stand-in server did not start");
+            Dispose();
+            lock (errors) throw new InvalidOperationException("The stand-in server did not start: " + errors);
         }
 
         public int Port { get; private set; }
@@ -94,7 +96,8 @@ namespace InternetOrder.Tests
         {
             get
             {
-                string dir = Path.GetDirectoryName(typeof(TestFolders).Assembly.Location);
+                // CodeBase, not Location: the runner may run a shadow copy of the tests.
+                string dir = Path.GetDirectoryName(new Uri(typeof(TestFolders).Assembly.CodeBase).LocalPath);
                 return Path.GetFullPath(Path.Combine(dir, "..", "..", "..", "..", ".."));
             }
         }
