@@ -165,6 +165,7 @@ namespace InternetOrder
                     System.IO.File.Delete("UpdateList.xml");
                 }
                 WebClient ad = new WebClient();
+                ad.DownloadFileCompleted += ad_UpdateCompleted;
                 int bytesTransfer = 0;
                 visualizer.SetProgressText("Загрузка обновления");
                 ad.DownloadProgressChanged += delegate(object s, DownloadProgressChangedEventArgs e)
