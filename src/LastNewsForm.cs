@@ -54,6 +54,7 @@ namespace InternetOrder
             this.textBoxContent.Name = "textBoxContent";
             this.textBoxContent.ReadOnly = true;
             this.textBoxContent.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+            this.textBoxContent.TabStop = false;
             // 
             // buttonClose
             // 
