@@ -1,10 +1,17 @@
-// SHELL: temporary, to be replaced by the real implementation.
 using System.ComponentModel;
 using System.Windows.Forms;
+
 namespace InternetOrder.UI
 {
+    /// <summary>
+    /// The line grid of ComplaintFeatureControl. It joins the control's component container, so
+    /// it is disposed with the other components.
+    /// </summary>
     public class ComplaintDataGridView : DataGridView
     {
-        public ComplaintDataGridView(IContainer container) { }
+        public ComplaintDataGridView(IContainer container)
+        {
+            container.Add(this);
+        }
     }
 }

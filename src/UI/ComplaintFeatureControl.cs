@@ -41,6 +41,10 @@ namespace InternetOrder.UI
         private DataGridViewComboBoxColumn clTypeOfComplaint;
         private DataGridViewTextBoxColumn clCount;
         private DataGridViewTextBoxColumn clComment;
+        private Button button1;
+        private Button button2;
+        private Button buttonLastTenComplaints;
+        private Button buttonSendComplaint;
         private IComplaintController _complaintController = ComplaintController.Instance;
 
         public ComplaintFeatureControl()
@@ -304,6 +308,10 @@ namespace InternetOrder.UI
             this.panel2 = new Panel();
             this.checkBoxShowOnlySelected = new CheckBox();
             this.label1 = new Label();
+            this.button1 = new Button();
+            this.button2 = new Button();
+            this.buttonLastTenComplaints = new Button();
+            this.buttonSendComplaint = new Button();
             this.panel5 = new Panel();
             this.label4 = new Label();
             this.textboxDateEnd = new TextBox();
@@ -425,6 +433,10 @@ namespace InternetOrder.UI
             this.panel2.Controls.Add(this.checkBoxShowOnlySelected);
             this.panel2.Controls.Add(this.filterTextBox);
             this.panel2.Controls.Add(this.label1);
+            this.panel2.Controls.Add(this.button1);
+            this.panel2.Controls.Add(this.button2);
+            this.panel2.Controls.Add(this.buttonLastTenComplaints);
+            this.panel2.Controls.Add(this.buttonSendComplaint);
             this.panel2.Dock = DockStyle.Top;
             this.panel2.Location = new Point(0, 0);
             this.panel2.Name = "panel2";
@@ -446,6 +458,38 @@ namespace InternetOrder.UI
             this.label1.Size = new Size(41, 13);
             this.label1.TabIndex = 3;
             this.label1.Text = "Найти:";
+            // button1
+            this.button1.Location = new Point(358, 8);
+            this.button1.Name = "button1";
+            this.button1.Size = new Size(140, 25);
+            this.button1.TabIndex = 7;
+            this.button1.Text = "Создать по № накладной";
+            this.button1.UseVisualStyleBackColor = true;
+            this.button1.Click += new EventHandler(this.button1_Click);
+            // button2
+            this.button2.Location = new Point(502, 8);
+            this.button2.Name = "button2";
+            this.button2.Size = new Size(70, 25);
+            this.button2.TabIndex = 8;
+            this.button2.Text = "Удалить";
+            this.button2.UseVisualStyleBackColor = true;
+            this.button2.Click += new EventHandler(this.button2_Click);
+            // buttonLastTenComplaints
+            this.buttonLastTenComplaints.Location = new Point(576, 8);
+            this.buttonLastTenComplaints.Name = "buttonLastTenComplaints";
+            this.buttonLastTenComplaints.Size = new Size(90, 25);
+            this.buttonLastTenComplaints.TabIndex = 9;
+            this.buttonLastTenComplaints.Text = "Последние 10";
+            this.buttonLastTenComplaints.UseVisualStyleBackColor = true;
+            this.buttonLastTenComplaints.Click += new EventHandler(this.buttonLastTenComplaints_Click);
+            // buttonSendComplaint
+            this.buttonSendComplaint.Location = new Point(670, 8);
+            this.buttonSendComplaint.Name = "buttonSendComplaint";
+            this.buttonSendComplaint.Size = new Size(80, 25);
+            this.buttonSendComplaint.TabIndex = 10;
+            this.buttonSendComplaint.Text = "Отправить";
+            this.buttonSendComplaint.UseVisualStyleBackColor = true;
+            this.buttonSendComplaint.Click += new EventHandler(this.buttonSendComplaint_Click);
             // panel5
             this.panel5.Controls.Add(this.label4);
             this.panel5.Controls.Add(this.textboxDateEnd);
