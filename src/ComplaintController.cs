@@ -271,7 +271,8 @@ namespace InternetOrder
 				visualiser.SetProgressText("Отправка претензий");
 				try
 				{
-					foreach (var complaint in AllComplaints)
+					// A snapshot: the page's list handler reads AllComplaints, which sorts the list in place.
+					foreach (var complaint in AllComplaints.ToArray())
 					{
 						if (complaint.Status == ComplaintStatus.NotSended)
 						{

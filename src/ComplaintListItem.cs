@@ -32,7 +32,7 @@ namespace InternetOrder
 		
 		public string Comment
 		{
-			get { return _complaint.Complaint.Коментарий; }
+			get { return _complaint == null ? "" : _complaint.Complaint.Коментарий; }
 			set {
 				_complaint.Complaint.Коментарий = value;
 				NotifyPropertyChanged("Comment");
@@ -43,8 +43,8 @@ namespace InternetOrder
 		{
 			get { 
 				// DateTime.MinValue means the complaint is not closed yet, and it shows as an
-				// empty string.
-				if (_complaint.Complaint.ДатаЗакрытия == DateTime.MinValue) return "";
+				// empty string, as does no complaint at all (empty list or just deleted).
+				if (_complaint == null || _complaint.Complaint.ДатаЗакрытия == DateTime.MinValue) return "";
 				return _complaint.Complaint.ДатаЗакрытия.ToString("dd.MM.yyyy"); }
 		}
 

@@ -63,6 +63,12 @@ namespace InternetOrder.UI
                 {
                     base.Invoke(method);
                 }
+                else if (base.IsHandleCreated)
+                {
+                    // Raised from inside the grid's commit of an edited cell; rebinding there
+                    // breaks Mono's grid, so it waits until the commit is over.
+                    base.BeginInvoke(method);
+                }
                 else
                 {
                     method();
@@ -461,31 +467,31 @@ namespace InternetOrder.UI
             // button1
             this.button1.Location = new Point(358, 8);
             this.button1.Name = "button1";
-            this.button1.Size = new Size(140, 25);
+            this.button1.Size = new Size(105, 25);
             this.button1.TabIndex = 7;
-            this.button1.Text = "Создать по № накладной";
+            this.button1.Text = "Новая претензия";
             this.button1.UseVisualStyleBackColor = true;
             this.button1.Click += new EventHandler(this.button1_Click);
             // button2
-            this.button2.Location = new Point(502, 8);
+            this.button2.Location = new Point(467, 8);
             this.button2.Name = "button2";
-            this.button2.Size = new Size(70, 25);
+            this.button2.Size = new Size(65, 25);
             this.button2.TabIndex = 8;
             this.button2.Text = "Удалить";
             this.button2.UseVisualStyleBackColor = true;
             this.button2.Click += new EventHandler(this.button2_Click);
             // buttonLastTenComplaints
-            this.buttonLastTenComplaints.Location = new Point(576, 8);
+            this.buttonLastTenComplaints.Location = new Point(536, 8);
             this.buttonLastTenComplaints.Name = "buttonLastTenComplaints";
-            this.buttonLastTenComplaints.Size = new Size(90, 25);
+            this.buttonLastTenComplaints.Size = new Size(85, 25);
             this.buttonLastTenComplaints.TabIndex = 9;
             this.buttonLastTenComplaints.Text = "Последние 10";
             this.buttonLastTenComplaints.UseVisualStyleBackColor = true;
             this.buttonLastTenComplaints.Click += new EventHandler(this.buttonLastTenComplaints_Click);
             // buttonSendComplaint
-            this.buttonSendComplaint.Location = new Point(670, 8);
+            this.buttonSendComplaint.Location = new Point(625, 8);
             this.buttonSendComplaint.Name = "buttonSendComplaint";
-            this.buttonSendComplaint.Size = new Size(80, 25);
+            this.buttonSendComplaint.Size = new Size(75, 25);
             this.buttonSendComplaint.TabIndex = 10;
             this.buttonSendComplaint.Text = "Отправить";
             this.buttonSendComplaint.UseVisualStyleBackColor = true;
