@@ -34,6 +34,8 @@ namespace InternetOrder
 		{
 			get { return _complaint == null ? "" : _complaint.Complaint.Коментарий; }
 			set {
+				// With no complaint the page's comment box has nothing to write to.
+				if (_complaint == null) return;
 				_complaint.Complaint.Коментарий = value;
 				NotifyPropertyChanged("Comment");
 			}
