@@ -82,7 +82,7 @@ namespace InternetOrder
         {
             _claim = new ClaimView () 
             {
-                Claim = new Заявка{ДатаЗаявки = DateTime.Now, ДатаДоставки = DateTime.Now, Комментарий = ""}
+                Claim = new Заявка{КодЗаявки = IdentityFactory.GetClaimCode(), ДатаЗаявки = DateTime.Now, ДатаДоставки = DateTime.Now, Комментарий = ""}
             };
             
             SetEditCliam(_claim);
@@ -309,9 +309,10 @@ namespace InternetOrder
                     cl.Claim.ДатаОтправки = DateTime.Now;
                     cl.Claim.ДатаПрайса = PriceDataController.Instance.Price.ДатаПрайса;
 
-                    if (this._claim.Claim.СтрокиДокумента == null)
+                    // A blank draft has no rows: it is skipped and does not stop the others.
+                    if (cl.Claim.СтрокиДокумента == null)
                     {
-                        throw new NullClaimRowsException();
+                        continue;
                     }
                     
                     if (cl.Claim.СтрокиДокумента.Count > 0)
@@ -407,7 +408,7 @@ namespace InternetOrder
 
                                 // A file that parses with no rows adds no claim but is still
                                 // deleted.
-                                if (cl.СтрокиДокумента.Count > 0)
+                                if (cl.СтрокиДокумента?.Count > 0)
                                 {
                                     _newClaims.Insert(_newClaims.Count, new ClaimView(cl));
                                 }

@@ -1,0 +1,111 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using InternetOrder.ru.lannovan_omsk.server1c;
+using Xunit;
+
+namespace InternetOrder.Tests
+{
+    public class ClaimTests
+    {
+        private sealed class Visualizer : IProgressVisualizer
+        {
+            public bool CancelReqested { get { return false; } }
+            public void SetProgressText(string text) { }
+            public void ReportProgress(int total, int current) { }
+            public void SetAmountProcessingData(int count) { }
+            public void Complete() { }
+        }
+
+        /// <summary>
+        /// A reference and a price list of the given products (code, pack, stock, price) in fresh
+        /// folders, loaded by the program's controllers; no drafts.
+        /// </summary>
+        private static void UseCatalogue(string serverUrl, params object[][] products)
+        {
+            TestFolders.UseFreshConfig(serverUrl);
+            DataStorage.Instance.Save(new Справочник
+            {
+                СтрокиСправочника = products.Select(p => new СтрокаСправочника { Код = (int)p[0], Наименование = "Товар " + p[0], Фасовка = (int)p[1] }).ToList()
+            });
+            DataStorage.Instance.Save(new Прайс
+            {
+                ДатаПрайса = DateTime.Now,
+                СтрокиПрайса = products.Select(p => new СтрокаПрайса { КодТовара = (int)p[0], Количество = (int)p[2], Цена = (decimal)p[3] }).ToList()
+            });
+            ReferenceDataController.Instance.Load();
+            PriceDataController.Instance.Load();
+            ClaimController.Instance.ClearNewClaims();
+        }
+
+        [Fact]
+        public void QuantityIsRoundedToPacksCappedByStockAndZeroRemovesTheLine()
+        {
+            var claim = new Заявка();
+            var price = new Прайс { СтрокиПрайса = new[] { new СтрокаПрайса { КодТовара = 1, Количество = 100, Цена = 10m },
+                new СтрокаПрайса { КодТовара = 2, Количество = 15, Цена = 2m }, new СтрокаПрайса { КодТовара = 3, Количество = 5, Цена = 1.5m } }.ToList() };
+            var packOf5 = new СтрокаСправочника { Код = 1, Фасовка = 5 };
+            var packOf10 = new СтрокаСправочника { Код = 2, Фасовка = 10 };
+            var single = new СтрокаСправочника { Код = 3 };
+            var relation = new OrderRelation(claim, price);
+
+            relation.SetQuantity(1, packOf5, 7);
+            Assert.Equal(5, relation.GetQuantity(1));
+            relation.SetQuantity(1, packOf5, 2);
+            Assert.Equal(5, relation.GetQuantity(1));
+            relation.SetQuantity(1, packOf5, 8);
+            Assert.Equal(10, relation.GetQuantity(1));
+            relation.SetQuantity(2, packOf10, 17);
+            Assert.Equal(15, relation.GetQuantity(2));
+            relation.SetQuantity(3, single, -3);
+            Assert.Equal(3, relation.GetQuantity(3));
+            Assert.Equal(10 * 10m + 15 * 2m + 3 * 1.5m, claim.Сумма);
+
+            relation.SetQuantity(1, packOf5, 0);
+            relation.SetQuantity(3, single, null);
+            Assert.Null(relation.GetQuantity(1));
+            Assert.Equal(new[] { 2 }, claim.СтрокиДокумента.Select(r => r.КодТовара));
+            Assert.Equal(30m, claim.Сумма);
+        }
+
+        [Fact]
+        public void DeleteRemovesTheCurrentOfTwoNewDrafts()
+        {
+            UseCatalogue(null, new object[] { 1, 0, 10, 1m });
+            var older = ClaimController.Instance.NewClaim();
+            var newer = ClaimController.Instance.NewClaim();
+            ClaimController.Instance.Claim = ClaimController.Instance.NewClaims.First(c => c.ClaimView.Claim == older).ClaimView;
+
+            ClaimController.Instance.DeleteClaim();
+
+            Assert.Same(newer, ClaimController.Instance.NewClaims.Single().ClaimView.Claim);
+        }
+
+        [Fact]
+        public void ImportMakesDraftsOfCsvAndZakFilesAndKeepsAFileWithABadLine()
+        {
+            UseCatalogue(null, new object[] { 11, 0, 50, 1m }, new object[] { 12, 0, 50, 1m });
+            string outbox = Config.Instance.PathSendFiles;
+            Action<string, string> write = (name, text) => File.WriteAllText(Path.Combine(outbox, name), text, Encoding.GetEncoding(1251));
+            write("100.001", "1\t2024-02-01\t999.00\tПримечание\n1\t11\t3\t12.50\n2\t999\t1\t1.00\n");
+            write("200.zak", "12\tx\t7.25\t4\n999\tx\t1.00\t1\n");
+            write("300.001", "1\t2024-02-01\t1.00\t\n1\t999\t1\t1.00\n");
+            write("400.001", "1\t2024-02-01\t1.00\t\n1\t11\t1\t1.00\n2\tкод\t1\t1.00\n");
+            write("readme.txt", "");
+
+            var error = Assert.Throws<ImportClaimException>(() => ClaimController.Instance.LoadClaim(new Visualizer()));
+
+            Assert.Contains("номер 3", error.Message);
+            Assert.Equal(new[] { "400.001", "readme.txt" }, Directory.GetFiles(outbox).Select(Path.GetFileName).OrderBy(n => n));
+            var drafts = ClaimController.Instance.NewClaims.Select(c => c.ClaimView.Claim).Where(c => c.СтрокиДокумента != null).ToList();
+            Assert.Equal(2, drafts.Count);
+            var csv = drafts.Single(c => c.Комментарий == "Примечание");
+            Assert.Equal(37.50m, csv.Сумма);
+            Assert.Equal(11, csv.СтрокиДокумента.Single().КодТовара);
+            var zak = drafts.Single(c => c != csv);
+            Assert.Equal(new[] { 12, 4 }, new[] { zak.СтрокиДокумента.Single().КодТовара, zak.СтрокиДокумента.Single().Количество });
+            Assert.Equal(29.00m, zak.Сумма);
+        }
+    }
+}
