@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -13,6 +14,7 @@ namespace InternetOrder.UI {
     public class ClaimFeatureControl : UserControl {
         private IClaimController _controller = ClaimController.Instance;
         private FilteredBindingList<IPriceRowView> _priceList;
+        private ClaimListItem _claimItem;
         private bool _refreshing;
         private SplitContainer _splitContainer;
         private SplitContainer _rightSplitContainer;
@@ -35,6 +37,9 @@ namespace InternetOrder.UI {
 
         public ClaimFeatureControl() {
             InitializeComponent();
+            AddColumns(_priceGrid, typeof(IPriceRowView));
+            _priceGrid.Columns["Order"].HeaderText = "Заказ";
+            AddColumns(_claimGrid, typeof(IClaimRowView));
             // The controller's events may come from the import and send workers, and while a grid
             // commits its own cell: the refresh is always posted to the UI thread.
             _controller.ClaimChanged += (s, e) => Post(() => RefreshAll(true));
@@ -48,6 +53,25 @@ namespace InternetOrder.UI {
         protected override void OnLoad(EventArgs e) {
             base.OnLoad(e);
             RefreshAll(true);
+        }
+
+        /// <summary>
+        /// One column per property of the row interface, headed by its DisplayName; the status
+        /// icon first, and only the settable property (the quantity) editable.
+        /// </summary>
+        private static void AddColumns(DataGridView grid, Type rowType) {
+            foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(rowType)) {
+                if (property.Name == "ClaimItem") {
+                    continue;
+                }
+                DataGridViewColumn column = property.PropertyType == typeof(Image) ? new DataGridViewImageColumn()
+                    : property.PropertyType == typeof(bool) ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+                column.Name = column.DataPropertyName = property.Name;
+                column.HeaderText = property.DisplayName;
+                column.ReadOnly = property.IsReadOnly;
+                column.Width = property.Name == "Name" ? 250 : property.PropertyType == typeof(bool) ? 50 : column.Width;
+                grid.Columns.Insert(column is DataGridViewImageColumn ? 0 : grid.Columns.Count, column);
+            }
         }
 
         private void Post(Action action) {
@@ -98,26 +122,17 @@ namespace InternetOrder.UI {
             _priceList = _controller.PriceDataSource as FilteredBindingList<IPriceRowView>;
             _priceGrid.DataSource = _priceList;
             ApplyFilter();
-            if (_priceList != null) {
-                _priceGrid.Columns["StatusImage"].DisplayIndex = 0;
-                _priceGrid.Columns["Name"].Width = 250;
-                _priceGrid.Columns["Order"].HeaderText = "Заказ";
-            }
         }
 
         private void RefreshClaim() {
             _claimGrid.DataSource = _controller.ClaimView;
-            if (_claimGrid.Columns.Contains("ClaimItem")) {
-                _claimGrid.Columns["ClaimItem"].Visible = false;
-                _claimGrid.Columns["StatusImage"].DisplayIndex = 0;
-                _claimGrid.Columns["Name"].Width = 250;
-            }
+            // The fields are filled before the item is kept, so filling them writes nothing back.
+            _claimItem = null;
             ClaimListItem item = _controller.ClaimItem;
-            _commentTextBox.DataBindings.Clear();
-            _commentTextBox.DataBindings.Add("Text", item, "Comment", false, DataSourceUpdateMode.OnPropertyChanged);
-            _deliveryPicker.DataBindings.Clear();
-            _deliveryPicker.DataBindings.Add("Value", item, "DateDelivery", false, DataSourceUpdateMode.OnPropertyChanged);
+            _commentTextBox.Text = item.Comment;
+            _deliveryPicker.Value = item.DateDelivery;
             _sumLabel.Text = "Сумма: " + item.Summa.ToString("N2");
+            _claimItem = item;
         }
 
         private void ApplyFilter() {
@@ -275,6 +290,7 @@ namespace InternetOrder.UI {
             this._commentTextBox.Name = "_commentTextBox";
             this._commentTextBox.Size = new System.Drawing.Size(194, 60);
             this._commentTextBox.TabIndex = 1;
+            this._commentTextBox.TextChanged += (s, e) => { if (_claimItem != null) _claimItem.Comment = _commentTextBox.Text; };
             // 
             // _deliveryLabel
             // 
@@ -291,6 +307,7 @@ namespace InternetOrder.UI {
             this._deliveryPicker.Name = "_deliveryPicker";
             this._deliveryPicker.Size = new System.Drawing.Size(194, 22);
             this._deliveryPicker.TabIndex = 2;
+            this._deliveryPicker.ValueChanged += (s, e) => { if (_claimItem != null) _claimItem.DateDelivery = _deliveryPicker.Value; };
             // 
             // _sumLabel
             // 
@@ -318,6 +335,7 @@ namespace InternetOrder.UI {
             this._priceGrid.AllowUserToAddRows = false;
             this._priceGrid.AllowUserToDeleteRows = false;
             this._priceGrid.AllowUserToResizeRows = false;
+            this._priceGrid.AutoGenerateColumns = false;
             this._priceGrid.BackgroundColor = System.Drawing.SystemColors.ControlLightLight;
             this._priceGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this._priceGrid.MultiSelect = false;
@@ -353,6 +371,7 @@ namespace InternetOrder.UI {
             this._claimGrid.AllowUserToAddRows = false;
             this._claimGrid.AllowUserToDeleteRows = false;
             this._claimGrid.AllowUserToResizeRows = false;
+            this._claimGrid.AutoGenerateColumns = false;
             this._claimGrid.BackgroundColor = System.Drawing.SystemColors.ControlLightLight;
             this._claimGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this._claimGrid.MultiSelect = false;
