@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using InternetOrder.ru.lannovan_omsk.server1c;
 using Xunit;
 
@@ -37,6 +38,27 @@ namespace InternetOrder.Tests
             ReferenceDataController.Instance.Load();
             PriceDataController.Instance.Load();
             ClaimController.Instance.ClearNewClaims();
+        }
+
+        /// <summary>
+        /// Runs action, closing the program's message it shows; returns the message's texts.
+        /// </summary>
+        private static string CloseMessage(Action action)
+        {
+            string text = null;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var form = Application.OpenForms.OfType<IOMessageForm>().FirstOrDefault();
+                    if (form == null) return;
+                    text = string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text));
+                    form.Close();
+                };
+                timer.Start();
+                action();
+            }
+            return text;
         }
 
         [Fact]
@@ -106,6 +128,41 @@ namespace InternetOrder.Tests
             var zak = drafts.Single(c => c != csv);
             Assert.Equal(new[] { 12, 4 }, new[] { zak.СтрокиДокумента.Single().КодТовара, zak.СтрокиДокумента.Single().Количество });
             Assert.Equal(29.00m, zak.Сумма);
+        }
+
+        [Fact]
+        public void SelectedDraftsReachTheServerAndGoToWorkPastABlankDraft()
+        {
+            using (var server = new StandInServer())
+            using (IServiceFactory factory = new WebServiceFactory())
+            {
+                UseCatalogue(server.Url);
+                ReferenceDataController.Instance.Update(new Visualizer(), factory);
+                PriceDataController.Instance.Update(new Visualizer(), factory);
+                var filled = new[] { 101, 103 }.Select(code =>
+                {
+                    Заявка claim = ClaimController.Instance.NewClaim();
+                    ClaimController.Instance.PriceDataSource.First(r => r.Article == code).Order = 2;
+                    return claim;
+                }).ToList();
+                // The current draft is blank and comes first.
+                ClaimController.Instance.NewClaim();
+
+                string message = CloseMessage(() => Assert.False(ClaimController.Instance.CheckClaims));
+                Assert.Contains("Выберите двойным щелчком", message);
+                foreach (ClaimListItem item in ClaimController.Instance.NewClaims)
+                    item.ClaimView.Selected = filled.Contains(item.ClaimView.Claim);
+                Assert.True(ClaimController.Instance.CheckClaims);
+                ClaimController.Instance.SendClaim(new Visualizer(), factory);
+
+                Assert.Null(ClaimController.Instance.NewClaims.Single().ClaimView.Claim.СтрокиДокумента);
+                using (DranonexWS ws = factory.GetService())
+                    foreach (Заявка claim in filled)
+                    {
+                        Assert.Contains(ArchiveController.Instance.WorkClaims, w => w.Claim == claim);
+                        Assert.NotEmpty(ws.ПолучитьДанныеНакладныхПоКодуЗаявки(IdentityFactory.GetIdentity(), claim.КодЗаявки));
+                    }
+            }
         }
     }
 }
