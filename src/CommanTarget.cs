@@ -343,6 +343,17 @@ namespace InternetOrder
                                                 // экспорт прайса в txt
                                                 ITxtWriter txtPriceWrite = TxtWriterFactotry.Create(PriceDataController.Instance.Price);
                                                 txtPriceWrite.TxtWriteFile(Config.Instance.TextPricePath);
+                                                if (Config.Instance.EnableStartFile)
+                                                {
+                                                    try
+                                                    {
+                                                        Process.Start(Config.Instance.StartFile);
+                                                    }
+                                                    catch (Exception e)
+                                                    {
+                                                        LogHelper.LogError(_loger, StringUtils.FormatStr("Не удалось запустить {0}: {1}", Config.Instance.StartFile, e.Message));
+                                                    }
+                                                }
                                             }
 
                                            ArchiveController.Instance.LoadLastBills(v, factory);

@@ -48,6 +48,7 @@ namespace InternetOrder
             pv.SetProgressText("Инициализация архива");
 
             ArchiveController.Instance.Initialize();
+            ArchiveController.Instance.ClearArchive();
 
             pv.SetProgressText("Создание формы");
 
@@ -56,8 +57,9 @@ namespace InternetOrder
 
             pv.SetProgressText("Инициализация событий");
 
-            // Asks the user before running an update whenever a newer version is reported.
-            UpdateContoller.Instance.OnUpdateAvaliable += (o, e) =>
+            // Asks the user before running an update whenever a newer version is reported; the
+            // report comes from a timer thread, the question and the update run on the UI thread.
+            UpdateContoller.Instance.OnUpdateAvaliable += (o, e) => mainForm.BeginInvoke((MethodInvoker)delegate
             {
               
                 if (IOMessageForm.ShowMessage("Обновление", "Доступна новая версия программы, желаете обновить?",
@@ -65,7 +67,7 @@ namespace InternetOrder
                 {
                     CommanTarget.Instance.Update();
                 }
-            };
+            });
 
             // Unhandled UI-thread exceptions are shown in a dialog owned by the main form instead
             // of ending the process.
@@ -81,6 +83,7 @@ namespace InternetOrder
                                   {
                                       SplashHelper.Hide();
                                       mainForm.Shown -= splashHider;
+                                      PriceDataController.Instance.TimerWorker = true;
                                       if (Config.Instance.AutoLoadBill)
                                       {
                                           try
