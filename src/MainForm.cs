@@ -200,6 +200,7 @@ namespace InternetOrder
             this._settingsButton,
             this._supportButton,
             this._updaterButton});
+            this._toolStrip.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this._toolStrip.Location = new System.Drawing.Point(0, 0);
             this._toolStrip.Name = "_toolStrip";
             this._toolStrip.Size = new System.Drawing.Size(1000, 25);

@@ -8,6 +8,12 @@ namespace InternetOrder
     /// </summary>
     public class ProgressForm : Form
     {
+        private const int WM_CLOSE = 0x0010;
+        /// <summary>
+        /// The main window, kept from commands while the job runs.
+        /// </summary>
+        private Form _owner;
+
         public ProgressForm()
         {
             InitializeComponent();
@@ -33,12 +39,31 @@ namespace InternetOrder
                                           // takes no command until the job is over.
                                           if (owner.Enabled)
                                           {
+                                              _owner = owner;
                                               owner.Enabled = false;
-                                              FormClosing += (s, e) => owner.Enabled = true;
                                           }
                                           Show(owner);
                                       });
             return visualizer;
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            // The end of a job often shows a modal message at once, and Mono drops the close of a
+            // window while a modal one is up: this window goes away all the same.
+            if (m.Msg == WM_CLOSE)
+            {
+                Dispose();
+                return;
+            }
+            base.WndProc(ref m);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && _owner != null)
+                _owner.Enabled = true;
+            base.Dispose(disposing);
         }
 
         #region Designer code
