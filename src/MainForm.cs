@@ -86,10 +86,12 @@ namespace InternetOrder
 
         private void OnLog(object sender, LogEventArgs e)
         {
+            // One line: the first of the message.
+            string text = e.Item.Message.Split('\r', '\n')[0];
             if (InvokeRequired)
-                BeginInvoke((MethodInvoker) (() => _statusLabel.Text = e.Item.Message));
+                BeginInvoke((MethodInvoker) (() => _statusLabel.Text = text));
             else
-                _statusLabel.Text = e.Item.Message;
+                _statusLabel.Text = text;
         }
 
         /// <summary>

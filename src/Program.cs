@@ -83,7 +83,6 @@ namespace InternetOrder
                                   {
                                       SplashHelper.Hide();
                                       mainForm.Shown -= splashHider;
-                                      PriceDataController.Instance.TimerWorker = true;
                                       if (Config.Instance.AutoLoadBill)
                                       {
                                           try
@@ -113,6 +112,7 @@ namespace InternetOrder
                                           MessageBox.Show("Не установлен идентификатор клиента. Узнайте свой идентификатор у менеджера.\r\nВведите его в поле \"Идентификатор клиента\"(Настройки -> Общие), затем нажмите кнопку \"Обновить\"",
                                                           "Внимание", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                       }
+                                      PriceDataController.Instance.TimerWorker = true;
                                   };
             mainForm.Shown += splashHider;
             Application.ApplicationExit += (s, argv) => { Config.Instance.SaveConfig(); };

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 
 namespace InternetOrder
@@ -62,7 +63,16 @@ namespace InternetOrder
         protected override void Dispose(bool disposing)
         {
             if (disposing && _owner != null)
-                _owner.Enabled = true;
+            {
+                // A message shown at the job's end keeps the main window from commands until it
+                // is closed.
+                Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                Form owner = _owner;
+                if (modal != null)
+                    modal.FormClosed += (s, e) => owner.Enabled = true;
+                else
+                    owner.Enabled = true;
+            }
             base.Dispose(disposing);
         }
 
