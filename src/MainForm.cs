@@ -60,11 +60,11 @@ namespace InternetOrder
         /// </summary>
         private bool ClaimPriceChange(string sender)
         {
-            if (sender != "Send")
-                return IOMessageForm.ShowMessage(this, "Цены изменились", "Цены в неотправленных заявках изменены по новому прайсу.",
-                                                 Resources.info, IOMessageFormButtons.Ok) != DialogResult.OK;
-            return IOMessageForm.ShowMessage(this, "Цены изменились", "Цены в заявках изменены по новому прайсу. Отправить заявки с новыми ценами?",
-                                             Resources.info, IOMessageFormButtons.SendCancel) != DialogResult.OK;
+            if (sender == "Send")
+                return IOMessageForm.ShowMessage(this, "Цены изменились", "Цены в заявках изменены по новому прайсу. Отправить заявки с новыми ценами?",
+                                                 Resources.info, IOMessageFormButtons.SendCancel) != DialogResult.OK;
+            IOMessageForm.ShowMessage(this, "Цены изменились", "Цены в неотправленных заявках изменены по новому прайсу.", Resources.info, IOMessageFormButtons.Ok);
+            return false;
         }
 
         private void UpdateOwnerInformation(object sender, EventArgs e)
