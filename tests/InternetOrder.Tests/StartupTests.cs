@@ -123,11 +123,13 @@ namespace InternetOrder.Tests
                 };
 
                 Assert.Equal("Аптека №2", ok("1002"));
-                Assert.Contains("<ClientID>1002</ClientID>", File.ReadAllText(Path.Combine(Application.StartupPath, "config.xml")));
+                string saved = Path.Combine(Application.StartupPath, "config.xml");
+                Assert.Contains("<ClientID>1002</ClientID>", File.ReadAllText(saved));
                 Assert.Empty(messages.Texts);
 
                 Assert.Equal("Аптека №2", ok("1003"));
                 Assert.Equal(new[] { new ClientIDExeption().Message }, messages.Texts);
+                File.Delete(saved);
             }
         }
 
