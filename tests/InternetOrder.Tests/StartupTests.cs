@@ -60,6 +60,33 @@ namespace InternetOrder.Tests
             return control.Controls.Cast<Control>().SelectMany(c => (c is T ? new[] { (T)c } : new T[0]).Concat(All<T>(c)));
         }
 
+        /// <summary>
+        /// Shows the main window for the check, then closes it. The controllers outlive it here, as
+        /// they don't in the program: the handlers its pages left on them are taken off.
+        /// </summary>
+        private static void WithMainForm(Action<MainForm, Messages> check)
+        {
+            try
+            {
+                using (var messages = new Messages())
+                using (var mainForm = new MainForm())
+                {
+                    mainForm.Show();
+                    check(mainForm, messages);
+                }
+            }
+            finally
+            {
+                foreach (object controller in new object[] { ArchiveController.Instance, ComplaintController.Instance, ClaimController.Instance, PriceDataController.Instance, NewsController.Instance })
+                    foreach (FieldInfo field in controller.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
+                    {
+                        var handlers = (Delegate)field.GetValue(controller);
+                        if (handlers != null)
+                            field.SetValue(controller, Delegate.Combine(handlers.GetInvocationList().Where(h => !(h.Target is Control)).ToArray()));
+                    }
+            }
+        }
+
         [Fact]
         public void StartUpLoadsTheStoredDataAndTheMainWindowShowsItOnFourPages()
         {
@@ -84,10 +111,8 @@ namespace InternetOrder.Tests
             ComplaintController.Instance.Initialize();
             ArchiveController.Instance.Initialize();
             ArchiveController.Instance.ClearArchive();
-            using (var messages = new Messages())
-            using (var mainForm = new MainForm())
+            WithMainForm((mainForm, messages) =>
             {
-                mainForm.Show();
                 messages.WaitFor(() => false, 500);
 
                 var pages = All<TabControl>(mainForm).First().TabPages.Cast<TabPage>().ToList();
@@ -100,7 +125,7 @@ namespace InternetOrder.Tests
                 Assert.Equal(new[] { claimDate.ToString() }, tree[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
                 Assert.Equal(0, tree[1].Nodes.Count);
                 Assert.Empty(messages.Texts);
-            }
+            });
         }
 
         [Fact]
@@ -137,8 +162,7 @@ namespace InternetOrder.Tests
         public void MainWindowWarnsOfAPriceADayOldAndNotOfTodays()
         {
             TestFolders.UseFreshConfig(null);
-            using (var messages = new Messages())
-            using (var mainForm = new MainForm())
+            WithMainForm((mainForm, messages) =>
             {
                 foreach (var date in new[] { DateTime.Now.AddDays(-1).AddMinutes(-1), DateTime.Now })
                 {
@@ -150,7 +174,7 @@ namespace InternetOrder.Tests
                 }
                 Assert.Single(messages.Texts);
                 Assert.Contains("дней: 1", messages.Texts[0]);
-            }
+            });
         }
     }
 }
