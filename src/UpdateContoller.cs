@@ -208,6 +208,9 @@ namespace InternetOrder
             {
                 System.Diagnostics.Process.Start(pathToUpdate);
                 Application.Exit();
+                // Called from the update's worker thread, Application.Exit leaves Mono's message
+                // loops running: the process ends here, so the started update can replace it.
+                Environment.Exit(0);
             }
             catch (Exception)
             {

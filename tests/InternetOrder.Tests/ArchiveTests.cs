@@ -154,7 +154,7 @@ namespace InternetOrder.Tests
             }
         }
 
-        private static readonly IProgressVisualizer Progress = new SilentProgress();
+        private static readonly IProgressVisualizer Progress = new TestVisualizer();
 
         private static void UseServer(StandInServer server)
         {
@@ -182,15 +182,6 @@ namespace InternetOrder.Tests
                 service.ОтправитьЗаявку(claim);
             ArchiveController.Instance.AddWorkClaim(claim);
             return claim;
-        }
-
-        private class SilentProgress : IProgressVisualizer
-        {
-            public bool CancelReqested { get { return false; } }
-            public void SetProgressText(string text) { }
-            public void ReportProgress(int total, int current) { }
-            public void SetAmountProcessingData(int count) { }
-            public void Complete() { }
         }
     }
 }

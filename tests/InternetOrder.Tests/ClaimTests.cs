@@ -10,15 +10,6 @@ namespace InternetOrder.Tests
 {
     public class ClaimTests
     {
-        private sealed class Visualizer : IProgressVisualizer
-        {
-            public bool CancelReqested { get { return false; } }
-            public void SetProgressText(string text) { }
-            public void ReportProgress(int total, int current) { }
-            public void SetAmountProcessingData(int count) { }
-            public void Complete() { }
-        }
-
         /// <summary>
         /// A reference and a price list of the given products (code, pack, stock, price) in fresh
         /// folders, loaded by the program's controllers; no drafts.
@@ -116,7 +107,7 @@ namespace InternetOrder.Tests
             write("400.001", "1\t2024-02-01\t1.00\t\n1\t11\t1\t1.00\n2\tкод\t1\t1.00\n");
             write("readme.txt", "");
 
-            var error = Assert.Throws<ImportClaimException>(() => ClaimController.Instance.LoadClaim(new Visualizer()));
+            var error = Assert.Throws<ImportClaimException>(() => ClaimController.Instance.LoadClaim(new TestVisualizer()));
 
             Assert.Contains("номер 3", error.Message);
             Assert.Equal(new[] { "400.001", "readme.txt" }, Directory.GetFiles(outbox).Select(Path.GetFileName).OrderBy(n => n));
@@ -137,8 +128,8 @@ namespace InternetOrder.Tests
             using (IServiceFactory factory = new WebServiceFactory())
             {
                 UseCatalogue(server.Url);
-                ReferenceDataController.Instance.Update(new Visualizer(), factory);
-                PriceDataController.Instance.Update(new Visualizer(), factory);
+                ReferenceDataController.Instance.Update(new TestVisualizer(), factory);
+                PriceDataController.Instance.Update(new TestVisualizer(), factory);
                 var filled = new[] { 101, 103 }.Select(code =>
                 {
                     Заявка claim = ClaimController.Instance.NewClaim();
@@ -153,7 +144,7 @@ namespace InternetOrder.Tests
                 foreach (ClaimListItem item in ClaimController.Instance.NewClaims)
                     item.ClaimView.Selected = filled.Contains(item.ClaimView.Claim);
                 Assert.True(ClaimController.Instance.CheckClaims);
-                ClaimController.Instance.SendClaim(new Visualizer(), factory);
+                ClaimController.Instance.SendClaim(new TestVisualizer(), factory);
 
                 Assert.Null(ClaimController.Instance.NewClaims.Single().ClaimView.Claim.СтрокиДокумента);
                 using (DranonexWS ws = factory.GetService())

@@ -13,15 +13,6 @@ namespace InternetOrder.Tests
     /// </summary>
     public class ComplaintTests
     {
-        private class Visualizer : IProgressVisualizer
-        {
-            public bool CancelReqested { get { return false; } }
-            public void SetProgressText(string text) { }
-            public void ReportProgress(int total, int current) { }
-            public void SetAmountProcessingData(int count) { }
-            public void Complete() { }
-        }
-
         private static IComplaintController Complaints { get { return ComplaintController.Instance; } }
 
         /// <summary>
@@ -45,7 +36,7 @@ namespace InternetOrder.Tests
             {
                 using (var ws = factory.GetService())
                     ws.ОтправитьЗаявку(new Заявка { Идентификатор = IdentityFactory.GetIdentity(), КодЗаявки = IdentityFactory.GetClaimCode(), ДатаЗаявки = DateTime.Now, ДатаОтправки = DateTime.Now, ДатаДоставки = DateTime.Now, ДатаПрайса = DateTime.Now, СтрокиДокумента = rows });
-                ArchiveController.Instance.LoadLastBills(new Visualizer(), factory);
+                ArchiveController.Instance.LoadLastBills(new TestVisualizer(), factory);
             }
             return ArchiveController.Instance.GetLoadedBills().Last();
         }
@@ -61,13 +52,13 @@ namespace InternetOrder.Tests
         private static void Send()
         {
             using (IServiceFactory factory = new WebServiceFactory())
-                Complaints.SendComplaints(new Visualizer(), factory);
+                Complaints.SendComplaints(new TestVisualizer(), factory);
         }
 
         private static bool Update()
         {
             using (IServiceFactory factory = new WebServiceFactory())
-                return Complaints.UpdateComplaints(new Visualizer(), factory);
+                return Complaints.UpdateComplaints(new TestVisualizer(), factory);
         }
 
         private static Претензия[] ServerComplaints()

@@ -13,15 +13,6 @@ namespace InternetOrder.Tests
     /// </summary>
     public class NewsUpdateTests
     {
-        private class Visualizer : IProgressVisualizer
-        {
-            public bool CancelReqested { get { return false; } }
-            public void SetProgressText(string text) { }
-            public void ReportProgress(int total, int current) { }
-            public void SetAmountProcessingData(int count) { }
-            public void Complete() { }
-        }
-
         private static void ServeManifest(StandInServer server, string version, string packageUrl)
         {
             string updates = Directory.CreateDirectory(Path.Combine(server.StateFolder, "updates")).FullName;
@@ -56,15 +47,15 @@ namespace InternetOrder.Tests
                             }
                     });
                 NewsController news = ReloadNews();
-                int shown = news.ReceiveNews(new Visualizer(), new WebServiceFactory());
+                int shown = news.ReceiveNews(new TestVisualizer(), new WebServiceFactory());
 
-                // The stand-in's two items (data.xml): only the one whose state is not 0 is counted.
-                Assert.Equal(1, shown);
+                // The stand-in's two items (data.xml) are both new: both are counted.
+                Assert.Equal(2, shown);
                 Assert.Equal(new[] { "Новинки ассортимента", "Изменение графика доставки", "89 дней" }, ReloadNews().DataSource.Select(n => n.Title));
                 byte[] served = File.ReadAllBytes(Path.Combine(TestFolders.RepositoryRoot, "stubs", "Server1C", "news1.mht"));
                 Assert.Equal(served, File.ReadAllBytes(NewsController.Instance.DataSource[1].LinkToContent));
                 // Asked again, the stand-in has nothing newer than the last request.
-                Assert.Equal(0, NewsController.Instance.ReceiveNews(new Visualizer(), new WebServiceFactory()));
+                Assert.Equal(0, NewsController.Instance.ReceiveNews(new TestVisualizer(), new WebServiceFactory()));
             }
         }
 
@@ -77,12 +68,12 @@ namespace InternetOrder.Tests
                 string current = Assembly.GetAssembly(typeof(UpdateContoller)).GetName().Version.ToString();
                 ServeManifest(server, current, server.Root + "updates/setup.exe");
                 Assert.False(UpdateContoller.Instance.UpdateAvaliable());
-                Assert.False(UpdateContoller.Instance.UpdateApplication(new Visualizer()));
+                Assert.False(UpdateContoller.Instance.UpdateApplication(new TestVisualizer()));
 
                 ServeManifest(server, "99.0.0.0", server.Root + "updates/setup.exe");
                 Assert.True(UpdateContoller.Instance.UpdateAvaliable());
                 // The download's completion ends the sync (CommanTarget.Update returns after it).
-                Assert.True(UpdateContoller.Instance.UpdateApplication(new Visualizer()));
+                Assert.True(UpdateContoller.Instance.UpdateApplication(new TestVisualizer()));
                 string package = Assert.Single(Directory.GetFiles(work, "upd*.exe"));
                 Assert.Equal("package", File.ReadAllText(package));
                 // The program exits after an update; the tests' process goes on without it.

@@ -12,17 +12,6 @@ namespace InternetOrder.Tests
     /// </summary>
     public class ServerTests
     {
-        private class Visualizer : IProgressVisualizer
-        {
-            public readonly List<string> Texts = new List<string>();
-            public readonly List<int[]> Progress = new List<int[]>();
-            public bool CancelReqested { get { return false; } }
-            public void SetProgressText(string text) { Texts.Add(text); }
-            public void ReportProgress(int total, int current) { Progress.Add(new[] { total, current }); }
-            public void SetAmountProcessingData(int count) { }
-            public void Complete() { }
-        }
-
         private static string DeadUrl()
         {
             var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
@@ -40,7 +29,7 @@ namespace InternetOrder.Tests
                 string work = TestFolders.UseFreshConfig(server.Url);
                 ReferenceDataController.Instance.Load();
                 PriceDataController.Instance.Load();
-                var v = new Visualizer();
+                var v = new TestVisualizer();
                 using (IServiceFactory factory = new WebServiceFactory())
                 {
                     factory.SetVisualisation(v);
@@ -69,7 +58,7 @@ namespace InternetOrder.Tests
                 Config.Instance.ClientID = "9999";
                 ReferenceDataController.Instance.Load();
                 using (IServiceFactory factory = new WebServiceFactory())
-                    Assert.Throws<ClientIDExeption>(() => ReferenceDataController.Instance.Update(new Visualizer(), factory));
+                    Assert.Throws<ClientIDExeption>(() => ReferenceDataController.Instance.Update(new TestVisualizer(), factory));
             }
         }
 
@@ -94,7 +83,7 @@ namespace InternetOrder.Tests
             TestFolders.UseFreshConfig(DeadUrl());
             PriceDataController.Instance.Load();
             using (IServiceFactory factory = new WebServiceFactory())
-                Assert.Throws<NotFoundServerException>(() => PriceDataController.Instance.Update(new Visualizer(), factory));
+                Assert.Throws<NotFoundServerException>(() => PriceDataController.Instance.Update(new TestVisualizer(), factory));
         }
     }
 }

@@ -90,6 +90,20 @@ namespace InternetOrder.Tests
         }
     }
 
+    /// <summary>
+    /// The progress window of a job, recording what it is told.
+    /// </summary>
+    public class TestVisualizer : IProgressVisualizer
+    {
+        public readonly List<string> Texts = new List<string>();
+        public readonly List<int[]> Progress = new List<int[]>();
+        public bool CancelReqested { get { return false; } }
+        public void SetProgressText(string text) { Texts.Add(text); }
+        public void ReportProgress(int total, int current) { Progress.Add(new[] { total, current }); }
+        public void SetAmountProcessingData(int count) { }
+        public void Complete() { }
+    }
+
     public static class TestFolders
     {
         public static string RepositoryRoot

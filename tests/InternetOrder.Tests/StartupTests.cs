@@ -123,7 +123,7 @@ namespace InternetOrder.Tests
                 Assert.Contains("Черновик", claimTexts);
                 var tree = All<TreeView>(pages[1]).Single().Nodes;
                 Assert.Equal(new[] { claimDate.ToString() }, tree[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
-                Assert.Equal(0, tree[1].Nodes.Count);
+                Assert.Empty(tree[1].Nodes);
                 Assert.Empty(messages.Texts);
             });
         }
