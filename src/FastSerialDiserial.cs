@@ -17,16 +17,18 @@ namespace InternetOrder
       try
       {
         // Get Reader
-        var reader = new XmlTextReader(url);
-        // Disabling the resolver stops the reader from fetching external entities or DTDs.
-        reader.XmlResolver = null;
-        // Get XmlSerializer
-        var xmlSer = new XmlSerializer(typeof(T));
-        // Deserialize
-        T config = (T)xmlSer.Deserialize(reader);
-        // The reader is closed only on success; any error yields default(T) with no message.
-        reader.Close();
-        return config;
+        using (var reader = new XmlTextReader(url))
+        {
+          // Disabling the resolver stops the reader from fetching external entities or DTDs.
+          reader.XmlResolver = null;
+          // Get XmlSerializer
+          var xmlSer = new XmlSerializer(typeof(T));
+          // Deserialize
+          T config = (T)xmlSer.Deserialize(reader);
+          // The reader is closed on success and on error; any error yields default(T) with no message.
+          reader.Close();
+          return config;
+        }
       }
       catch (Exception)
       {
@@ -46,10 +48,12 @@ namespace InternetOrder
       {
         // The file is created or overwritten; errors are swallowed, so a failed save leaves no
         // sign beyond a possibly partial file.
-        XmlWriter writer = new XmlTextWriter(pathToSave, System.Text.Encoding.UTF8);
-        var xmlSer = new XmlSerializer(typeof(T));
-        xmlSer.Serialize(writer, obj);
-        writer.Close();
+        using (XmlWriter writer = new XmlTextWriter(pathToSave, System.Text.Encoding.UTF8))
+        {
+          var xmlSer = new XmlSerializer(typeof(T));
+          xmlSer.Serialize(writer, obj);
+          writer.Close();
+        }
       }
       catch (Exception)
       { }

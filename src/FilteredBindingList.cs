@@ -99,6 +99,7 @@ namespace InternetOrder
                                   }
                                   return 0;
                               });
+            ResetBindings();
         }
 
         /// <summary>
@@ -119,6 +120,7 @@ namespace InternetOrder
     {
         private string filterValue;
         List<T> _originalList = new List<T>();
+        T _removedItem;
 
         public FilteredBindingList() : base(){ }
         
@@ -172,7 +174,7 @@ namespace InternetOrder
                 {
                     T item = this.Items[i];
                     object obj = pinfo.GetValue(item, null);
-                    if (obj.Equals(key))
+                    if (obj != null && obj.Equals(key))
                     {
                         return i;
                     }
@@ -292,6 +294,11 @@ namespace InternetOrder
                     throw new ArgumentException("Filter is not in the format: propName[<>=]'value'.");
                 }
 
+                // Every clause is parsed first, so a filter that does not parse throws before the
+                // list or its notifications are touched.
+                string[] filterParts = String.IsNullOrEmpty(value) ? new string[0] : value.Split(new string[] {" AND "}, StringSplitOptions.RemoveEmptyEntries);
+                SingleFilterInfo[] parsedParts = Array.ConvertAll(filterParts, ParseFilter);
+
                 //Suppress list change notifications while the list is rebuilt.
                 base.RaiseListChangedEvents = false;
 
@@ -305,7 +312,6 @@ namespace InternetOrder
                 else
                 {
                     //enable multidimensional search
-                    string[] filterParts = value.Split(new string[] {" AND "}, StringSplitOptions.RemoveEmptyEntries);
                     // Each clause narrows whatever Items holds at that moment.
                     for(int j=0; j<filterParts.Length; j++)
                     {
@@ -313,17 +319,17 @@ namespace InternetOrder
                         // Filtering should always return a subset of the base list, based
                         // on its internal list, so that we only ever have to remove the 
                         // items which were filtered out. 
-                        if (!string.IsNullOrEmpty(filterValue) && ! value.Contains(filterValue))
+                        if (j == 0 && !string.IsNullOrEmpty(filterValue) && !value.StartsWith(filterValue + " AND "))
                         {
-                            // When the new text does not contain the previous filter, Items is
-                            // first restored from _originalList. When it does, e.g. "Name~'ас'"
-                            // extended with " AND Price>100", the current view is narrowed
-                            // further.
+                            // Unless the new text only adds clauses to the previous filter, Items
+                            // is first restored from _originalList, once, before the first clause.
+                            // When it does, e.g. "Name~'ас'" extended with " AND Price>100", the
+                            // current view is narrowed further.
                             ResetList();
                         }
 
                         //Parse out the filter info parts.
-                        SingleFilterInfo parts = ParseFilter(filterPart);
+                        SingleFilterInfo parts = parsedParts[j];
                         ApplyFilter(parts);
                     }
 
@@ -373,7 +379,7 @@ namespace InternetOrder
             }
 
             //Reapply the previous sort if it existed.
-            if (IsSortedCore)
+            if (SortPropertyCore != null)
             {
                 ApplySortCore(SortPropertyCore, SortDirectionCore);
             }
@@ -419,20 +425,29 @@ namespace InternetOrder
                     // new item.
                     Filter = "";
                     Filter = tempFilter;
+                    // The refilter has already raised a Reset, and the new item may now be hidden
+                    // or elsewhere, so its ItemAdded index is not passed on.
+                    return;
                 }
             }
 
             //Record the deleted item to the original list.
             if (e.ListChangedType == ListChangedType.ItemDeleted)
             {
-                // Removes at the same index in OriginalList, which assumes the view and
-                // OriginalList hold items in the same order.
-                OriginalList.RemoveAt(e.NewIndex);
+                // The view and OriginalList differ in order once sorted or filtered, so the removed
+                // item itself is taken out.
+                OriginalList.Remove(_removedItem);
             }
 
             base.OnListChanged(e);
         }
         #endregion     
+
+        protected override void RemoveItem(int index)
+        {
+            _removedItem = this[index];
+            base.RemoveItem(index);
+        }
 
         /// <summary>
         /// Applies the filter to the underlying collection. 
@@ -653,6 +668,10 @@ namespace InternetOrder
 
             //Find operator.
             filterParts.OperatorValue = DetermineFilterOperator(filterPart);
+            if (filterParts.OperatorValue == FilterOperator.None)
+            {
+                throw new ArgumentException("Filter is not in the format: propName[<>=]'value'.");
+            }
 
             //Get the filter parts.
             string[] vals = filterPart.Split((char)filterParts.OperatorValue);
@@ -711,7 +730,7 @@ namespace InternetOrder
 
             // Operators are tested in the order =, <, >, ~. Each pattern needs a character on one
             // side of the operator, so "=5" yields EqualTo only if something precedes the =, and
-            // combinations such as "<=" match none of the rules.
+            // combinations such as "<=" match none of the rules (ParseFilter rejects them).
             return FilterOperator.None;
         }
 

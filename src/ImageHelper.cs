@@ -72,6 +72,8 @@ namespace InternetOrder
                     // The step is icon width plus gap, which keeps the last icon inside the
                     // computed width.
                     xOffset += imgHeight + 3;
+                    // Each resource read is a new bitmap; it is drawn once and released.
+                    img.Dispose();
                 }
             }
             return classProp;
@@ -131,6 +133,8 @@ namespace InternetOrder
                                 imgHeight,
                                 imgHeight);
                     xOffset += imgHeight + 3;
+                    // Each resource read is a new bitmap; it is drawn once and released.
+                    img.Dispose();
                 }
             }
             return classProp;
@@ -193,6 +197,8 @@ namespace InternetOrder
                                 imgHeight,
                                 imgHeight);
                     xOffset += imgHeight + 3;
+                    // Each resource read is a new bitmap; it is drawn once and released.
+                    img.Dispose();
                 }
             }
             return classProp;

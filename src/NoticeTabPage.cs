@@ -61,11 +61,13 @@ namespace InternetOrder
             // Assigns the field, not the property, so entering or leaving clears the flag without
             // forcing a parent repaint.
             _haveChange = false;
+            base.OnEnter(e);
         }
 
         protected override void OnLeave(EventArgs e)
         {
             _haveChange = false;
+            base.OnLeave(e);
         }
 
         public void SetNotice()

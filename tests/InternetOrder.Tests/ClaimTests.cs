@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -154,6 +156,67 @@ namespace InternetOrder.Tests
                         Assert.NotEmpty(ws.ПолучитьДанныеНакладныхПоКодуЗаявки(IdentityFactory.GetIdentity(), claim.КодЗаявки));
                     }
             }
+        }
+
+        private static IPriceRowView PriceRow(int code, string name, decimal price)
+        {
+            return new PriceRowView(new OrderRelation(new Заявка(), new Прайс()), new СтрокаСправочника { Код = code, Наименование = name }, new СтрокаПрайса { КодТовара = code, Цена = price });
+        }
+
+        /// <summary>The price grid's list: codes 1-4 at 30, 10, 25 and 20, code 3 without a name.</summary>
+        private static FilteredBindingList<IPriceRowView> PriceList()
+        {
+            return new FilteredBindingList<IPriceRowView>(new List<IPriceRowView> { PriceRow(1, "Аспирин", 30m), PriceRow(2, "Анальгин", 10m), PriceRow(3, null, 25m), PriceRow(4, "Бинт", 20m) });
+        }
+
+        [Fact]
+        public void PriceFilterClausesAllHoldAndABadFilterLeavesTheListAsItWas()
+        {
+            var list = PriceList();
+            list.Filter = "Price > 15";
+            list.Filter = "Name ~ 'а' AND Price < 25";
+            Assert.Equal(new[] { 2 }, list.Select(r => r.Article));
+            list.Filter = "Price < 15";
+            list.Filter = "Price < 150";
+            Assert.Equal(4, list.Count);
+
+            list.Filter = "Price > 15";
+            Assert.Throws<ArgumentException>(() => list.Filter = "Price<=5");
+            Assert.Throws<InvalidOperationException>(() => list.Filter = "Nope = 1");
+            Assert.True(list.RaiseListChangedEvents);
+            Assert.Equal("Price > 15", list.Filter);
+            Assert.Equal(new[] { 1, 3, 4 }, list.Select(r => r.Article));
+        }
+
+        [Fact]
+        public void PriceSortIsShownAndOutlastsTheFilter()
+        {
+            var list = PriceList();
+            var changes = new List<ListChangedType>();
+            list.ListChanged += (s, e) => changes.Add(e.ListChangedType);
+            ((IBindingList)list).ApplySort(TypeDescriptor.GetProperties(typeof(IPriceRowView))["Price"], ListSortDirection.Ascending);
+            Assert.Contains(ListChangedType.Reset, changes);
+
+            list.Filter = "Price > 15";
+            list.Filter = null;
+            Assert.Equal(new[] { 2, 4, 3, 1 }, list.Select(r => r.Article));
+        }
+
+        [Fact]
+        public void PriceListFindRemoveAndAddUnderAFilterReachTheRightRows()
+        {
+            var list = PriceList();
+            Assert.Equal(3, list.Find("Name", "Бинт"));
+
+            list.Filter = "Price > 15";
+            list.RemoveAt(1);
+            var changes = new List<ListChangedType>();
+            list.ListChanged += (s, e) => changes.Add(e.ListChangedType);
+            list.Add(PriceRow(5, "Йод", 5m));
+            Assert.DoesNotContain(ListChangedType.ItemAdded, changes);
+
+            list.Filter = null;
+            Assert.Equal(new[] { 1, 2, 4, 5 }, list.Select(r => r.Article));
         }
     }
 }
