@@ -58,7 +58,7 @@ namespace InternetOrder
             set
             {
                 _bills = value;
-                NotifyPropertyChanged("Bill");
+                NotifyPropertyChanged("Bills");
             }
         }
 

@@ -68,11 +68,8 @@ namespace InternetOrder
 			Nodes.Clear();
 			foreach (var item in _collection)
 			{
-				// skip empty tree nodes
-				if (item.Claim != null)
-				{
-					Nodes.Add(CreateNodeClaim(item));
-				}
+				// A claim without its order gets an empty node, so node and list indexes stay equal.
+				Nodes.Add(CreateNodeClaim(item));
 			}
 
 			Expand();
@@ -102,7 +99,7 @@ namespace InternetOrder
 			{
 				ImageIndex = 1,
 				SelectedImageIndex = 1,
-				Text = claim.Claim.ДатаЗаявки.ToString(),
+				Text = claim.Claim != null ? claim.Claim.ДатаЗаявки.ToString() : "",
 				Tag = claim.Claim
 			};
 			FillNode(node, claim);

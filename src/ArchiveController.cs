@@ -268,9 +268,8 @@ namespace InternetOrder
         {
             visualizer.SetProgressText("Инициализация...");
             visualizer.ReportProgress(1, 0);
-            // Split keeps empty entries, so adjacent separators send empty codes to the server.
-            // For example, "12, 34" gives "12", "" and "34".
-            string[] dl = str.Split(new[] {' ', ',', ';'});
+            // Adjacent separators give no empty codes. For example, "12, 34" gives "12" and "34".
+            string[] dl = str.Split(new[] {' ', ',', ';'}, StringSplitOptions.RemoveEmptyEntries);
             using (IServiceFactory factory = new WebServiceFactory())
             {
                 visualizer.SetProgressText("Установка соединения...");
@@ -282,9 +281,10 @@ namespace InternetOrder
                     {
                         visualizer.SetProgressText("Получение накладных...");
                         var buffer = new List<ДанныеНакладной>();
-                        // Unlike LoadLastBills, a null answer is not checked here. AddRange throws
-                        // on null, and the catch below turns that into a server exception.
-                        buffer.AddRange(wc.ПолучитьДанныеНакладных(id, dl));
+                        // As in LoadLastBills, a null answer means no bills.
+                        var bills = wc.ПолучитьДанныеНакладных(id, dl);
+                        if (bills != null)
+                            buffer.AddRange(bills);
                         _loadedBills = buffer.ToArray();
                     }
                     catch (Exception er)
@@ -671,20 +671,20 @@ namespace InternetOrder
             if (item is Заявка)
                 buff = (item as Заявка).СтрокиДокумента;
             if (item is Отгрузка)
-                buff = (item as Заявка).СтрокиДокумента;
+                buff = (item as Отгрузка).СтрокиДокумента?.ToList();
             if (item is Дефектура)
                 buff = (item as Дефектура).СтрокиДокумента;
             // строки документов.
             if (buff != null)
             {
                 // A left outer join keeps every document row even without a catalogue match,
-                // passing null as the catalogue row. Duplicate catalogue codes give one row per
+                // passing an empty catalogue row. Duplicate catalogue codes give one row per
                 // match.
                 var r =
                     buff.
                         GroupJoin(_referenceController.Reference.СтрокиСправочника, cl => cl.КодТовара,
                                   gl => gl.Код, (cl, gl) => new { cl = cl, g = gl }).
-                        SelectMany(a => a.g.DefaultIfEmpty(), (a, gl) => new ArchiveRowView(gl, a.cl));
+                        SelectMany(a => a.g.DefaultIfEmpty(), (a, gl) => new ArchiveRowView(gl ?? new СтрокаСправочника(), a.cl));
 
                 return new SortableBindingList<IArchiveRowView>(r.Cast<IArchiveRowView>().ToList());
             }

@@ -49,8 +49,6 @@ namespace InternetOrder
 			// HasMorePages turns false.
 			if (_images.Count > 0)
 				e.Graphics.DrawImage(_images[_pageCount], 0, 0, e.Graphics.VisibleClipBounds.Width, e.Graphics.VisibleClipBounds.Height);
-			// _pageCount is never reset, so printing the same instance again starts past the last
-			// image and fails on indexing.
 			_pageCount++;
 			e.HasMorePages = _images.Count > _pageCount;
 		}
@@ -65,6 +63,7 @@ namespace InternetOrder
 		{
 			try
 			{
+				_pageCount = 0;
 				_document.Print();
 			}
 			catch (System.Exception)

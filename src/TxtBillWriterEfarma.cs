@@ -78,7 +78,7 @@ namespace InternetOrder
                                 _fileWriter.Write(StringUtils.FormatStr("{0}{1}", subItem.Штрихкод, ";"));
 
                                 _fileWriter.Write(StringUtils.FormatStr("{0}{1}", subItem.ДатаРегистрацииВРеестре, ";"));
-                                _fileWriter.Write(StringUtils.FormatStr("{0}{1}", subItem.ЦенаГР_RUB_БезНДС, ";"));
+                                _fileWriter.Write(StringUtils.FormatStr("{0}{1}", format, subItem.ЦенаГР_RUB_БезНДС, ";"));
 
                                 // The literal "Серия 1" precedes the serial number inside the "|"
                                 // group.

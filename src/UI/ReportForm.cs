@@ -28,7 +28,7 @@ namespace InternetOrder.UI
         private IList<ReportHeader> _header = new List<ReportHeader>();
         private IList<ReportDataClaim> _list;
         private ДанныеНакладной _billData;
-        string tmpFileName = Path.GetTempFileName();
+        string tmpFileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 
         public ReportForm()
         {

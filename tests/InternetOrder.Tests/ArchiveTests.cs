@@ -128,9 +128,9 @@ namespace InternetOrder.Tests
                 Assert.Equal(new[] { "700001;" + date + ";;101;Парацетамол табл. 500 мг №10;Фармстандарт;2;50.80;4.62;23.09;46.18;ПЦ0524;31.05.2028;0;21.00;23.09;Россия;" +
                                      "РОСС RU.ФМ01.Д10101;31.05.2028;ЛС-000101;ООО «Центр сертификации лекарств»;10;шт;1;;;9.95;25.40" },
                              File.ReadAllLines(Path.Combine(folder, "700001_1001.csv"), Encoding.GetEncoding(1251)));
-                // The dates and ЦенаГР follow the current culture (a NumberFormatInfo formats no date).
+                // The dates follow the current culture (a NumberFormatInfo formats no date).
                 Assert.Equal(new[] { "[Header]", "700001;" + date.Remove(6, 2), "[Body]",
-                                     "101;Парацетамол табл. 500 мг №10;Фармстандарт;Россия;2;23.09;10;23.09;;4601234000101;" + new DateTime(2019, 3, 12) + ";21,00;" +
+                                     "101;Парацетамол табл. 500 мг №10;Фармстандарт;Россия;2;23.09;10;23.09;;4601234000101;" + new DateTime(2019, 3, 12) + ";21.00;" +
                                      "Серия 1|ПЦ0524|РОСС RU.ФМ01.Д10101||ООО «Центр сертификации лекарств»|" + new DateTime(2028, 5, 31) + ";1;50.80" },
                              File.ReadAllLines(Path.Combine(folder, "700001_1001.txt"), Encoding.GetEncoding(1251)));
             }
@@ -152,6 +152,34 @@ namespace InternetOrder.Tests
                 ArchiveController.Instance.ArchiveRows[2].Select = false;
                 Assert.Single(ArchiveController.Instance.GetSertificates(Progress));
             }
+        }
+
+        [Fact]
+        public void ArchiveItem_ShowsTheRowsOfAShipment_AndOfCodesNotInTheCatalogue()
+        {
+            TestFolders.UseFreshConfig(null);
+            ReferenceDataController.Instance.Load();
+            var row = new СтрокаТаблицы { КодТовара = 101, Количество = 2 };
+            foreach (object document in new object[] { new Заявка { СтрокиДокумента = new List<СтрокаТаблицы> { row } }, new Отгрузка { СтрокиДокумента = new[] { row } } })
+            {
+                ArchiveController.Instance.ArchiveItem = new ArchiveNodeItem(new TreeNode { Tag = document });
+                Assert.Equal(101, ArchiveController.Instance.ArchiveRows.Single().Article);
+            }
+        }
+
+        [Fact]
+        public void ClaimNodes_StayOnePerClaim_WhenAClaimIsEmpty()
+        {
+            var date = new DateTime(2024, 3, 5);
+            var claims = new ArchiveClaimCollections { new ArchiveClaim(), new ArchiveClaim(new Заявка { ДатаЗаявки = date }) };
+            var folder = new ArchiveCliamNode(claims, "В работе");
+            new TreeView().Nodes.Add(folder);
+
+            claims[1].AddBill(new[] { new ДанныеНакладной { ДокументНомер = "700001" } });
+            claims.Insert(0, new ArchiveClaim());
+
+            Assert.Equal(new[] { "", "", date.ToString() }, folder.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal("Накладная № 700001", folder.Nodes[2].Nodes.Cast<TreeNode>().Single().Text);
         }
 
         private static readonly IProgressVisualizer Progress = new TestVisualizer();
