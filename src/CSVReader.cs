@@ -32,8 +32,7 @@ namespace InternetOrder
         /// <param name="separator">Разделитель</param>
         public CSVReader(string filename, bool header, char separator)
         {
-            // Errors on opening are shown in a message box and not thrown. The object is still
-            // built, with Header left null.
+            // Errors on opening are shown in a message box and thrown on to the parser.
             try
             {
                 // Opened read-only and decoded as windows-1251.
@@ -49,6 +48,7 @@ namespace InternetOrder
             catch (Exception er)
             {
                 MessageBox.Show(StringUtils.FormatStr("1: {0}", er.Message), "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                throw;
             }
         }
 
@@ -89,7 +89,6 @@ namespace InternetOrder
 
         public void Dispose()
         {
-            // Null when opening the file failed.
             if (this._csv != null)
             {
                 this._csv.Close();

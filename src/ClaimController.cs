@@ -394,7 +394,7 @@ namespace InternetOrder
                     Regex reg = new Regex(Config.Instance.ClaimFileMask);
                     // This pattern also accepts names made of digits followed by ".zak", for
                     // example 12345.zak.
-                    Regex reg1 = new Regex("^[0-9]+.zak+$");
+                    Regex reg1 = new Regex(@"^[0-9]+\.zak$");
 
                     foreach (FileInfo fi in fileList)
                     {

@@ -68,7 +68,7 @@ namespace InternetOrder
         {
             // An inner join: claim lines whose code is missing from the reference are left out of
             // the report, and a code listed twice in the reference duplicates the line.
-            var _claimsInReport = (from vcl in this._claim.СтрокиДокумента
+            var _claimsInReport = (from vcl in this._claim.СтрокиДокумента ?? new List<СтрокаТаблицы>()
                         join vref in this._reference.СтрокиСправочника
                         on vcl.КодТовара equals vref.Код
                         select new ReportDataClaim

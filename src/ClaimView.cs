@@ -102,7 +102,7 @@ namespace InternetOrder
 
         public void FixPrice()
         {
-            if ((PriceDataController.Instance.Price != null) && (_claim != null))
+            if ((PriceDataController.Instance.Price != null) && (_claim != null) && (_claim.СтрокиДокумента != null))
             {
                 // Captures the differing lines before their prices are overwritten, so the stored
                 // list still names the lines that had old prices.
@@ -123,7 +123,8 @@ namespace InternetOrder
 
         public List<СтрокаТаблицы> GetChangedRows()
         {
-            CheckClaimForChangePrice();
+            if (CheckClaimForChangePrice())
+                SetTmpPriceRows();
             return _changedRows;
         }
 

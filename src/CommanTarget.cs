@@ -251,6 +251,7 @@ namespace InternetOrder
                     }
                     catch (Exception ex)
                     {
+                        FlagWriterFactory.Create().FlagRemove(Config.Instance.PathToCLO);
                         exp = ex;
                     }
                 },

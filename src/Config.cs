@@ -249,9 +249,8 @@ namespace InternetOrder
     /// <value>The claim file mask.</value>
     public string ClaimFileMask
     {
-      // The dot is unescaped, so any single character between the two digit groups matches, e.g.
-      // "123.45" and "123x45".
-      get { return "^[0-9]+.[0-9]+$"; }
+      // Two digit groups separated by a dot, e.g. "123.45".
+      get { return @"^[0-9]+\.[0-9]+$"; }
     }
 
     /// <summary>

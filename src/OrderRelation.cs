@@ -107,6 +107,9 @@ namespace InternetOrder
                         val = Convert.ToInt32(calculatedQnt);
                     }
                 }
+                // whole packs and products without a pack are capped by stock too
+                if (val > _priceItem.Количество)
+                    val = _priceItem.Количество;
                 ClaimHelper.AddClaimItem(_claim, _priceItem, val);
                 NotifyClaimChanged(_priceItem.КодТовара, ClaimChangedType.ClaimItemAdd);
             }

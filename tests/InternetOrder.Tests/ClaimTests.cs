@@ -83,6 +83,42 @@ namespace InternetOrder.Tests
         }
 
         [Fact]
+        public void StockCapsAWholeNumberOfPacksAndAProductWithoutPack()
+        {
+            var claim = new Заявка();
+            var price = new Прайс { СтрокиПрайса = new[] { new СтрокаПрайса { КодТовара = 1, Количество = 12, Цена = 1m },
+                new СтрокаПрайса { КодТовара = 2, Количество = 5, Цена = 1m } }.ToList() };
+            var relation = new OrderRelation(claim, price);
+
+            relation.SetQuantity(1, new СтрокаСправочника { Код = 1, Фасовка = 5 }, 15);
+            relation.SetQuantity(2, new СтрокаСправочника { Код = 2 }, 8);
+
+            Assert.Equal(new int?[] { 12, 5 }, new[] { relation.GetQuantity(1), relation.GetQuantity(2) });
+        }
+
+        [Fact]
+        public void LinesPricedOffTheListAreFlaggedAndFixedPastABlankDraft()
+        {
+            UseCatalogue(null, new object[] { 1, 0, 10, 2m });
+            Заявка claim = ClaimController.Instance.NewClaim();
+            claim.СтрокиДокумента = new[] { new СтрокаТаблицы { КодТовара = 1, Количество = 3, Цена = 1m } }.ToList();
+            ClaimController.Instance.NewClaim();
+            ClaimController.Instance.Claim = ClaimController.Instance.NewClaims.First(c => c.ClaimView.Claim == claim).ClaimView;
+
+            Assert.True(((ClaimRowView)ClaimController.Instance.ClaimView.Single()).Changed);
+            ClaimController.Instance.FixClaimsPrice();
+            Assert.Equal(6m, claim.Сумма);
+        }
+
+        [Fact]
+        public void ABlankDraftPrintsAnEmptyReport()
+        {
+            new ClaimPrinter(new Заявка(), new Справочник { СтрокиСправочника = new[] { new СтрокаСправочника() }.ToList() }).Print();
+
+            Application.OpenForms.OfType<InternetOrder.UI.ReportForm>().Single().Close();
+        }
+
+        [Fact]
         public void DeleteRemovesTheCurrentOfTwoNewDrafts()
         {
             UseCatalogue(null, new object[] { 1, 0, 10, 1m });
