@@ -53,6 +53,8 @@ namespace InternetOrder
       UseAutorizationProxy = false;
       ProxyPassword = "";
       ProxyUser = "";
+      ServiceUser = "SERVICE_USER";
+      ServicePassword = "SERVICE_PASSWORD";
       AnotherBillFormat = false;
       TmpServer = "";
       ClientName = "";
@@ -332,6 +334,18 @@ namespace InternetOrder
     /// </summary>
     /// <value>The proxy password.</value>
     public string ProxyPassword { get; set; }
+
+    /// <summary>
+    /// Gets or sets the web service's account name.
+    /// </summary>
+    /// <value>The service user.</value>
+    public string ServiceUser { get; set; }
+
+    /// <summary>
+    /// Gets or sets the web service's account password.
+    /// </summary>
+    /// <value>The service password.</value>
+    public string ServicePassword { get; set; }
 
     /// <summary>
     /// Gets or sets a value indicating whether [use autorization proxy].

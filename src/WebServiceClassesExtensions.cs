@@ -30,7 +30,7 @@ namespace InternetOrder
 
         public static ICredentials GetCredentials()
         {
-            return new NetworkCredential("SERVICE_USER", "SERVICE_PASSWORD");
+            return new NetworkCredential(Config.Instance.ServiceUser, Config.Instance.ServicePassword);
         }
     }
 }
