@@ -43,15 +43,18 @@ namespace InternetOrder
           client.Credentials = WebServiceClassesExtensions.GetCredentials();
         }
 
-        // OpenRead blocks until the response starts; the stream is closed only on the success
-        // path.
-        var strming = client.OpenRead(url);
-        var xmlSer = new XmlSerializer(typeof(T));
-        if (strming != null)
+        // OpenRead blocks until the response starts; the stream and the client are closed on
+        // every path, a failed deserialization included.
+        using (client)
+        using (var strming = client.OpenRead(url))
         {
-          T config = (T)xmlSer.Deserialize(strming);
-          strming.Close();
-          return config;
+          var xmlSer = new XmlSerializer(typeof(T));
+          if (strming != null)
+          {
+            T config = (T)xmlSer.Deserialize(strming);
+            strming.Close();
+            return config;
+          }
         }
         // A null stream gives the same default(T) as an exception, so the two cases look alike to
         // callers.

@@ -90,10 +90,12 @@ namespace InternetOrder
 
                 // Asks only for news since the last request. On the first run, DateTime.MinValue
                 // fetches everything.
+                DateTime requested = DateTime.Now;
                 var news = service.ПолучитьНовости(IdentityFactory.GetIdentity(), LastRequest).ToList();
-                // Set after the call returns and saved with the manifest as items are appended. If
-                // no news arrives, no save happens here.
-                this._news.LastRequest = DateTime.Now;
+                // The time taken before the call, so news published while it runs is asked for
+                // again next time. Saved with the manifest as items are appended. If no news
+                // arrives, no save happens here.
+                this._news.LastRequest = requested;
                 foreach (var item in news)
                 {
                     this.AppendNew(item);

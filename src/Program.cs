@@ -141,8 +141,9 @@ namespace InternetOrder
                             // tried again on the next tick.
                             CommanTarget.Instance.LastFileUpload = DateTime.Now;
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            LogHelper.LogError(Logger.Instance, StringUtils.FormatStr("Ошибка при отправке файлов: {0}", ex.Message));
                         }
                     }
                 }

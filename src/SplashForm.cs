@@ -46,8 +46,8 @@ namespace InternetOrder
         }
 
         /// <summary>
-        /// Each call advances the bar by one Step. Invoke blocks the calling thread until the UI
-        /// thread has run the action.
+        /// Each call advances the bar by one Step. From another thread the action is posted to the UI
+        /// thread without waiting for it, so the lock is never held while the UI thread is awaited.
         /// </summary>
         public void SetProgressText(string text)
         {
@@ -64,7 +64,7 @@ namespace InternetOrder
                                         SetAmountProcessingData(0);
                                         _progressBar.PerformStep();
                                     };
-                if (InvokeRequired) Invoke(action);
+                if (InvokeRequired) BeginInvoke(action);
                 else action();
             }
         }
@@ -116,6 +116,7 @@ namespace InternetOrder
                 // After OperationCompleted, any further Post through this operation throws
                 // InvalidOperationException.
                 _asyncOp.OperationCompleted();
+                proc.Dispose();
             }
             base.Dispose(disposing);
         }

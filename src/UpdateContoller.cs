@@ -35,7 +35,7 @@ namespace InternetOrder
 
         internal void TimerElapsed(Object state) 
         {
-            if (UpdateAvaliable()&&!CommanTarget.Instance.InWork)
+            if (!CommanTarget.Instance.InWork&&UpdateAvaliable())
             {
                 if (!_showed)
                 {
@@ -160,10 +160,11 @@ namespace InternetOrder
         {
             try
             {
-                if (System.IO.File.Exists("UpdateList.xml"))
+                if (System.IO.File.Exists(Combine("UpdateList.xml")))
                 {
-                    System.IO.File.Delete("UpdateList.xml");
+                    System.IO.File.Delete(Combine("UpdateList.xml"));
                 }
+                _updateFiles.Clear();
                 WebClient ad = new WebClient();
                 ad.DownloadFileCompleted += ad_UpdateCompleted;
                 int bytesTransfer = 0;
@@ -183,7 +184,7 @@ namespace InternetOrder
                 {
                     String FilePackage = Combine(StringUtils.FormatStr("upd{0}.{1}", IdentityFactory.GetUniqName(5), "exe"));
                     _updateFiles.Add(FilePackage);
-                    ad.DownloadFileAsync(new Uri(package.Url), FilePackage);
+                    ad.DownloadFileTaskAsync(new Uri(package.Url), FilePackage).GetAwaiter().GetResult();
                     while (ad.IsBusy) { Thread.Sleep(300); }
                     
                 }     
@@ -212,9 +213,10 @@ namespace InternetOrder
                 // loops running: the process ends here, so the started update can replace it.
                 Environment.Exit(0);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                
+                Updated = false;
+                LogHelper.LogError(_loger, StringUtils.FormatStr("Не удалось запустить обновление {0}: {1}", pathToUpdate, ex.Message));
             }
         }
 
@@ -230,7 +232,7 @@ namespace InternetOrder
         {
             if (e.Cancelled || e.Error != null)
             {
-                
+                Updated = false;
             }
             else
             {

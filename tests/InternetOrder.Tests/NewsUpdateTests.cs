@@ -69,15 +69,17 @@ namespace InternetOrder.Tests
                 ServeManifest(server, current, server.Root + "updates/setup.exe");
                 Assert.False(UpdateContoller.Instance.UpdateAvaliable());
                 Assert.False(UpdateContoller.Instance.UpdateApplication(new TestVisualizer()));
+                // A package that fails to download is neither listed nor started.
+                ServeManifest(server, "99.0.0.0", server.Root + "updates/missing.exe");
+                Assert.False(UpdateContoller.Instance.UpdateApplication(new TestVisualizer()));
+                Assert.False(File.Exists(Path.Combine(work, "UpdateList.xml")));
 
                 ServeManifest(server, "99.0.0.0", server.Root + "updates/setup.exe");
                 Assert.True(UpdateContoller.Instance.UpdateAvaliable());
-                // The download's completion ends the sync (CommanTarget.Update returns after it).
-                Assert.True(UpdateContoller.Instance.UpdateApplication(new TestVisualizer()));
+                // This package is no program: its start fails, so the sync goes on (false).
+                Assert.False(UpdateContoller.Instance.UpdateApplication(new TestVisualizer()));
                 string package = Assert.Single(Directory.GetFiles(work, "upd*.exe"));
                 Assert.Equal("package", File.ReadAllText(package));
-                // The program exits after an update; the tests' process goes on without it.
-                typeof(UpdateContoller).GetField("Updated", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(UpdateContoller.Instance, false);
             }
         }
 

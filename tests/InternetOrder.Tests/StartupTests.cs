@@ -129,6 +129,36 @@ namespace InternetOrder.Tests
         }
 
         [Fact]
+        public void SplashTakesTextOnTheUIThreadWhileAWorkerWaitsForIt()
+        {
+            Exception error = null;
+            var ui = new Thread(() =>
+            {
+                try
+                {
+                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                    using (var splash = new SplashForm())
+                    {
+                        splash.Show();
+                        new Thread(() => splash.SetProgressText("Из потока")) { IsBackground = true }.Start();
+                        // The worker's text waits for this thread, which pumps no messages meanwhile.
+                        Thread.Sleep(500);
+                        splash.SetProgressText("Из окна");
+                        Application.DoEvents();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+            }) { IsBackground = true };
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Assert.True(ui.Join(5000));
+            Assert.Null(error);
+        }
+
+        [Fact]
         public void SettingsWithANewClientIdBringTheClientsNameOrTheUnknownIdError()
         {
             using (var server = new StandInServer())
