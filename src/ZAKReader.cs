@@ -21,9 +21,9 @@ namespace InternetOrder
             }
             catch (Exception exception)
             {
-                // Open failures are shown and not rethrown; _zak stays null, so ReadLine returns
-                // null.
+                // Open failures are shown and thrown on to the parser, so the file is kept.
                 MessageBox.Show(StringUtils.FormatStr("1: {0}", exception.Message), "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                throw;
             }
         }
 
