@@ -528,7 +528,7 @@ namespace InternetOrder
                      }
                      catch (Exception exp)
                      {
-                         throw exp;
+                         ex = exp;
                      }
                  },
                  delegate
