@@ -188,7 +188,7 @@ namespace InternetOrder
 					LogHelper.LogError(_loger, thrown.ToString());
 					ex = thrown;
 				}
-			}, () => { if (ex != null) return; });
+			}, () => { if (ex != null) ProcessingExeptionFactory.ShowDialog(ex); });
 		}
 
 		public void NewComplaint(ДанныеНакладной bill)
@@ -247,7 +247,7 @@ namespace InternetOrder
 			if (positionList.Count > 0)
 			{
 				// Shows a dialog on whatever thread runs sending; answering No stops sending the
-				// remaining complaints without saving.
+				// remaining complaints.
 				if (MessageBox.Show("В претензии не заполена(ы) причина(ы) или количество(а). \r\n Вы хотите проигнорировать эти позиции и отправильть претензию?", "InternetOrder", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
 				{
 					foreach (var pos in positionList)
@@ -278,9 +278,8 @@ namespace InternetOrder
 						{
 							if (!CheckComplaintForNullPositions(complaint.Complaint))
 							{
-								// Returning here skips Save, so complaints already sent in this
-								// pass keep their new code and status only in memory.
-								return;
+								// Stops here; complaints already sent in this pass are still saved.
+								break;
 							}
 
 							complaint.Complaint.КодПретензии = server.ОтправитьПретензию(complaint.Complaint);
@@ -464,9 +463,9 @@ namespace InternetOrder
 			}
 			catch (Exception ex)
 			{
-				// Errors are only logged, so complaintList stays null and ToList below throws,
-				// which the caller turns into a dialog.
+				// Logged and passed on, so the caller's dialog shows the real cause.
 				LogHelper.LogError(_loger, ex.ToString());
+				throw;
 			}
 
 			return complaintList.ToList();

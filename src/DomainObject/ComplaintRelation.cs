@@ -81,7 +81,7 @@ namespace InternetOrder.DomainObject
 		/// An existing line is only updated and never removed here. A null or empty comment still
 		/// creates a new line.
 		/// </summary>
-		public void SetComment(СтрокаПретензии complaintItem, СтрокаТаблицыДанныхНакладной billItem, string comment)
+		public СтрокаПретензии SetComment(СтрокаПретензии complaintItem, СтрокаТаблицыДанныхНакладной billItem, string comment)
 		{
 			if (complaintItem != null) {
 				complaintItem.Коментарий = comment;
@@ -92,6 +92,7 @@ namespace InternetOrder.DomainObject
 				this._complaint.СтрокиПретензии.Add(complaintItem);
 				NotifyComplateChanged(complaintItem, ComplaintChangedType.Change);
 			}
+			return complaintItem;
 		}
 
 		public string GetComment(СтрокаПретензии complaintItem)

@@ -73,7 +73,9 @@ namespace InternetOrder.DomainObject
             get { return _relation.GetReason(_complaint); }
             set
             {
-                _relation.SetReason(_complaint, _bill, value);
+                _complaint = _relation.SetReason(_complaint, _bill, value);
+                // A null or "Нет" reason removes the line, so the view then holds none.
+                if (value == null || value == "Нет") _complaint = null;
             }
         }
 
@@ -91,9 +93,10 @@ namespace InternetOrder.DomainObject
             }
             set
             {
-                // The row returned by SetQuantity replaces the held one, so later getters read
-                // whatever row it returns.
+                // The row returned by SetQuantity replaces the held one; a quantity of 0 removes
+                // the line, so the view then holds none.
                 _complaint = _relation.SetQuantity(_complaint, _bill, value);
+                if (value == 0) _complaint = null;
             }
         }
 
@@ -105,7 +108,7 @@ namespace InternetOrder.DomainObject
             }
             set
             {
-                _relation.SetComment(_complaint, _bill, value);
+                _complaint = _relation.SetComment(_complaint, _bill, value);
             }
         }    
     }

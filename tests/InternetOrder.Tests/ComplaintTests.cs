@@ -204,5 +204,55 @@ namespace InternetOrder.Tests
                 Assert.Equal(new[] { 101 }, ServerComplaints().Single().СтрокиПретензии.Select(l => l.КодТовара));
             }
         }
+
+        [Fact]
+        public void EditsOfOneRowStayOnItsOneLine()
+        {
+            using (var server = new StandInServer())
+            {
+                Fresh(server);
+                Complaints.NewComplaint(ShipBill());
+                // The grid keeps its row while the user edits one cell after another.
+                var row = Row(101);
+                row.TypesOfComplaint = "Брак";
+                row.Comment = "Битые блистеры";
+                Assert.Equal(new object[] { "Брак", "Битые блистеры" }, new object[] { row.TypesOfComplaint, row.Comment });
+                var other = Row(103);
+                other.Comment = "Нет инструкции";
+                Assert.Equal("Нет инструкции", other.Comment);
+                row.Count = 0;
+                row.Count = 2;
+                Assert.Equal(2, Row(101).Count);
+                Assert.Equal(new[] { 101, 103 }, Complaints.Complaint.Complaint.СтрокиПретензии.Select(l => l.КодТовара).OrderBy(c => c));
+            }
+        }
+
+        [Fact]
+        public void DecliningALaterComplaintKeepsTheSentOnesSaved()
+        {
+            using (var server = new StandInServer())
+            {
+                Fresh(server);
+                Complaints.NewComplaint(ShipBill());
+                Row(103).Comment = "Без причины и количества";
+                Complaints.NewComplaint(ShipBill());
+                Row(101).Count = 1;
+                // The newer complaint is sent first; No for the older one stops there.
+                Answering(DialogResult.No, Send);
+                Complaints.Initialize();
+                Assert.Equal(new[] { ComplaintStatus.Sended, ComplaintStatus.NotSended }, Complaints.AllComplaints.Select(c => c.Status).ToArray());
+            }
+        }
+
+        [Fact]
+        public void ABillNumberTheServerLacksIsShown()
+        {
+            using (var server = new StandInServer())
+            {
+                Fresh(server);
+                Answering(DialogResult.OK, () => Complaints.NewComplaint("99999"));
+                Assert.Empty(Complaints.AllComplaints);
+            }
+        }
     }
 }
