@@ -95,9 +95,10 @@ namespace InternetOrder
         /// </summary>
         public static T Diserialaze<T>(string url)
         {
+            XmlTextReader xmlReader = null;
             try
             {
-                XmlTextReader xmlReader = new XmlTextReader(url);
+                xmlReader = new XmlTextReader(url);
                 // The DTD is ignored rather than processed.
                 xmlReader.DtdProcessing = DtdProcessing.Ignore;
                 XmlSerializer diserializer = new XmlSerializer(typeof(T));
@@ -107,6 +108,7 @@ namespace InternetOrder
             }
             catch (Exception)
             {
+                if (xmlReader != null) xmlReader.Close();
                 return default(T);
             }
         }

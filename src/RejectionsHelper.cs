@@ -12,7 +12,7 @@ namespace InternetOrder
         public static bool EqualRejections(this Дефектура obj1, Дефектура obj2)
         {
             if (obj2 != null)
-                return obj1.СтрокиДокумента.Join(obj2.СтрокиДокумента, item => item.КодТовара, item2  => item2.КодТовара, (item, item2) => new { item, item2}).Where(a => a.item.Количество == a.item2.Количество).Select(a => a.item).Count() == obj1.СтрокиДокумента.Count();
+                return obj1.СтрокиДокумента.Join(obj2.СтрокиДокумента, item => item.КодТовара, item2  => item2.КодТовара, (item, item2) => new { item, item2}).Where(a => a.item.Количество == a.item2.Количество).Select(a => a.item).Distinct().Count() == obj1.СтрокиДокумента.Count();
             return false;
         }
     }

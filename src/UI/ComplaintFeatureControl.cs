@@ -135,6 +135,7 @@ namespace InternetOrder.UI
                 // user entered.
                 this._complaintController.NewComplaint(form.NumberString);
             }
+            form.Dispose();
         }
 
         private void button2_Click(object sender, EventArgs e)
@@ -279,7 +280,8 @@ namespace InternetOrder.UI
                 // y is reused to centre the text the same way, and the text starts 2 pixels right
                 // of the icon.
                 y = (this.listBoxComplaints.ItemHeight - e.Font.Height) / 2;
-                e.Graphics.DrawString(item.ToString(), e.Font, new SolidBrush(e.ForeColor), (float) ((bounds.Left + imageSize.Width) + 2), (float) (bounds.Top + y));
+                using (SolidBrush brush = new SolidBrush(e.ForeColor))
+                    e.Graphics.DrawString(item.ToString(), e.Font, brush, (float) ((bounds.Left + imageSize.Width) + 2), (float) (bounds.Top + y));
             }
             catch (Exception)
             {
