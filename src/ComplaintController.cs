@@ -482,7 +482,7 @@ namespace InternetOrder
 					{
 						// Several invoice numbers may be separated by space, comma or semicolon,
 						// but only the first invoice returned is used.
-						var array = str.Split(new char[] { ' ', ',', ';' });
+						var array = str.Split(new char[] { ' ', ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
 						var id = IdentityFactory.GetIdentity();
 						var elements = new List<ДанныеНакладной>(server.ПолучитьДанныеНакладных(id, array)).First();
 						return elements;
