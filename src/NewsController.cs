@@ -73,7 +73,6 @@ namespace InternetOrder
         /// </summary>
         public int ReceiveNews(IProgressVisualizer visualizer, IServiceFactory factory)
         {
-            ProgressDelegate callback = null;
             if (visualizer.CancelReqested)
             {
                 throw new AbortOperationExeption();
@@ -86,7 +85,7 @@ namespace InternetOrder
             using (var service = factory.GetService())
             {
                 // The progress callback is created once and attached to this service instance.
-                service.ProgressDelegate += callback ?? (callback = (o, e) => visualizer.ReportProgress((int)e.TotalSize, e.ProcessedSize));
+                service.ProgressDelegate += (o, e) => visualizer.ReportProgress((int)e.TotalSize, e.ProcessedSize);
 
                 // Asks only for news since the last request. On the first run, DateTime.MinValue
                 // fetches everything.
@@ -102,7 +101,7 @@ namespace InternetOrder
                 }
 
                 // Only items whose state is non-zero are counted.
-                newsCount = new List<ru.lannovan_omsk.server1c.Новость>(news.Where(x => x.СостояниеСобытия != 0)).Count;
+                newsCount = news.Count(x => x.СостояниеСобытия != 0);
             }
 
             if (visualizer.CancelReqested)

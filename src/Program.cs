@@ -26,8 +26,7 @@ namespace InternetOrder
 
             // The splash screen stays up while the controllers below load data in this fixed
             // order.
-            var pv = (IProgressVisualizer) SplashHelper.Show();
-            Process.GetCurrentProcess();
+            var pv = SplashHelper.Show();
 
             pv.SetProgressText("Инициализация справочника");
 
