@@ -46,13 +46,13 @@ namespace InternetOrder
         // OpenRead blocks until the response starts; the stream and the client are closed on
         // every path, a failed deserialization included.
         using (client)
-        using (var strming = client.OpenRead(url))
+        using (var stream = client.OpenRead(url))
         {
           var xmlSer = new XmlSerializer(typeof(T));
-          if (strming != null)
+          if (stream != null)
           {
-            T config = (T)xmlSer.Deserialize(strming);
-            strming.Close();
+            T config = (T)xmlSer.Deserialize(stream);
+            stream.Close();
             return config;
           }
         }

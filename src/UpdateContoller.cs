@@ -165,11 +165,11 @@ namespace InternetOrder
                     System.IO.File.Delete(Combine("UpdateList.xml"));
                 }
                 _updateFiles.Clear();
-                WebClient ad = new WebClient();
-                ad.DownloadFileCompleted += ad_UpdateCompleted;
+                WebClient client = new WebClient();
+                client.DownloadFileCompleted += client_UpdateCompleted;
                 int bytesTransfer = 0;
                 visualizer.SetProgressText("Загрузка обновления");
-                ad.DownloadProgressChanged += delegate(object s, DownloadProgressChangedEventArgs e)
+                client.DownloadProgressChanged += delegate(object s, DownloadProgressChangedEventArgs e)
                     {
                         visualizer.SetAmountProcessingData((int)e.BytesReceived - bytesTransfer);
                         visualizer.ReportProgress((int)e.TotalBytesToReceive, (int)e.BytesReceived);
@@ -177,15 +177,15 @@ namespace InternetOrder
                     };
                 if (_config.UseProxy)
                 {
-                    ad.Proxy = WebServiceClassesExtensions.GetProxyObject();
-                    ad.Credentials = WebServiceClassesExtensions.GetCredentials();
+                    client.Proxy = WebServiceClassesExtensions.GetProxyObject();
+                    client.Credentials = WebServiceClassesExtensions.GetCredentials();
                 }
                 foreach (var package in _manifest.Packages)
                 {
                     String FilePackage = Combine(StringUtils.FormatStr("upd{0}.{1}", IdentityFactory.GetUniqName(5), "exe"));
                     _updateFiles.Add(FilePackage);
-                    ad.DownloadFileTaskAsync(new Uri(package.Url), FilePackage).GetAwaiter().GetResult();
-                    while (ad.IsBusy) { Thread.Sleep(300); }
+                    client.DownloadFileTaskAsync(new Uri(package.Url), FilePackage).GetAwaiter().GetResult();
+                    while (client.IsBusy) { Thread.Sleep(300); }
                     
                 }     
                 
@@ -228,7 +228,7 @@ namespace InternetOrder
             }
         }
 
-        private void ad_UpdateCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
+        private void client_UpdateCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
             if (e.Cancelled || e.Error != null)
             {
