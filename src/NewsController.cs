@@ -158,12 +158,12 @@ namespace InternetOrder
 
             // Matched by Number. An existing item is updated in place and keeps its position, and
             // a new one goes to the front, so the newest stay first.
-            var f = this._news.News.Find(item => item.Number == newsInfo.Number);
-            if (f != null)
+            var existing = this._news.News.Find(item => item.Number == newsInfo.Number);
+            if (existing != null)
             {
-                SaveNewsContent(f.LinkToContent, news.Содержание);
-                f.Title = news.Тема;
-                f.StatusNews = news.СостояниеСобытия;
+                SaveNewsContent(existing.LinkToContent, news.Содержание);
+                existing.Title = news.Тема;
+                existing.StatusNews = news.СостояниеСобытия;
             }
             else
             {

@@ -27,14 +27,14 @@ namespace InternetOrder
         /// Конструктор создающий объект необходимый для отображения
         /// информации в классе WinForms
         /// </summary>
-        /// <param name="inew">Новость, полученная с сервера</param>
-        public NewsInfo(ru.lannovan_omsk.server1c.Новость inew)
+        /// <param name="news">Новость, полученная с сервера</param>
+        public NewsInfo(ru.lannovan_omsk.server1c.Новость news)
         {
-            _date = inew.Дата;
-            _title = inew.Тема;
+            _date = news.Дата;
+            _title = news.Тема;
             _fileName = Guid.NewGuid() + ".mht";
-            _number = inew.Номер;
-            _statusNews = inew.СостояниеСобытия;
+            _number = news.Номер;
+            _statusNews = news.СостояниеСобытия;
             
         }
         #endregion
