@@ -114,7 +114,7 @@ namespace InternetOrder
                                       PriceDataController.Instance.TimerWorker = true;
                                   };
             mainForm.Shown += splashHider;
-            Application.ApplicationExit += (s, argv) => { Config.Instance.SaveConfig(); };
+            Application.ApplicationExit += (s, e) => { Config.Instance.SaveConfig(); };
 
             // Starting with the argument "price" in any letter case starts an update immediately.
             if (args.Length > 0 && args[0].ToLower() == "price")
@@ -130,8 +130,8 @@ namespace InternetOrder
             _timer = new System.Threading.Timer(o => {
                 using (IServiceFactory sf = new WebServiceFactory())
                 {
-                    DateTime lupd = CommanTarget.Instance.LastFileUpload;
-                    if (lupd.Date != DateTime.Now.Date && !CommanTarget.Instance.InWork)
+                    DateTime lastUpload = CommanTarget.Instance.LastFileUpload;
+                    if (lastUpload.Date != DateTime.Now.Date && !CommanTarget.Instance.InWork)
                     {
                         try
                         {

@@ -1,5 +1,5 @@
 namespace InternetOrder {
-    public delegate void DoneEventHandler(object obj, DoneUpdateEventArgs arg);
+    public delegate void DoneEventHandler(object sender, DoneUpdateEventArgs e);
 
     /// <summary>
     /// The two flags are independent, so one update may set both.

@@ -12,28 +12,28 @@ namespace InternetOrder.Utils
         private System.Timers.Timer _timer;
         private object _obj;
         private System.Threading.Thread _generalThread;
-        public Schedule(int milleseconds, Action a)
+        public Schedule(int milleseconds, Action action)
         {
             _milleseconds = milleseconds;
             _obj = new object();
 
-            var frm = Application.OpenForms["MainForm"];
+            var mainForm = Application.OpenForms["MainForm"];
 
-            var t = new System.Timers.Timer(milleseconds);
-            t.Elapsed += (s, arg) =>
+            var timer = new System.Timers.Timer(milleseconds);
+            timer.Elapsed += (s, arg) =>
             {
                 // The timer is stopped before the action runs, so the action fires only once.
-                t.Stop();
-                if (frm != null && frm.InvokeRequired)
+                timer.Stop();
+                if (mainForm != null && mainForm.InvokeRequired)
                 {
-                    frm.Invoke(a);
+                    mainForm.Invoke(action);
                 }
                 else
                 {
-                    a();
+                    action();
                 }
             };
-            t.Start();
+            timer.Start();
         }
     }
 }
