@@ -73,7 +73,6 @@ namespace InternetOrder
         /// </summary>
         public int ReceiveNews(IProgressVisualizer visualizer, IServiceFactory factory)
         {
-            ProgressDelegate callback = null;
             if (visualizer.CancelReqested)
             {
                 throw new AbortOperationExeption();
@@ -86,7 +85,7 @@ namespace InternetOrder
             using (var service = factory.GetService())
             {
                 // The progress callback is created once and attached to this service instance.
-                service.ProgressDelegate += callback ?? (callback = (o, e) => visualizer.ReportProgress((int)e.TotalSize, e.ProcessedSize));
+                service.ProgressDelegate += (o, e) => visualizer.ReportProgress((int)e.TotalSize, e.ProcessedSize);
 
                 // Asks only for news since the last request. On the first run, DateTime.MinValue
                 // fetches everything.
@@ -102,7 +101,7 @@ namespace InternetOrder
                 }
 
                 // Only items whose state is non-zero are counted.
-                newsCount = new List<ru.lannovan_omsk.server1c.Новость>(news.Where(x => x.СостояниеСобытия != 0)).Count;
+                newsCount = news.Count(x => x.СостояниеСобытия != 0);
             }
 
             if (visualizer.CancelReqested)
@@ -159,12 +158,12 @@ namespace InternetOrder
 
             // Matched by Number. An existing item is updated in place and keeps its position, and
             // a new one goes to the front, so the newest stay first.
-            var f = this._news.News.Find(item => item.Number == newsInfo.Number);
-            if (f != null)
+            var existing = this._news.News.Find(item => item.Number == newsInfo.Number);
+            if (existing != null)
             {
-                SaveNewsContent(f.LinkToContent, news.Содержание);
-                f.Title = news.Тема;
-                f.StatusNews = news.СостояниеСобытия;
+                SaveNewsContent(existing.LinkToContent, news.Содержание);
+                existing.Title = news.Тема;
+                existing.StatusNews = news.СостояниеСобытия;
             }
             else
             {
