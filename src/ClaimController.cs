@@ -89,7 +89,7 @@ namespace InternetOrder
             // New drafts go to the top of the list, while imported claims are appended at the end.
             _newClaims.Insert(0, _claim);
             this.NotifyNewListChange();           
-            return (Заявка)_claim;
+            return _claim;
         }
 
         public void DeleteClaim()
@@ -112,7 +112,7 @@ namespace InternetOrder
                 }
                 else
                 {
-                    ClaimPrinter printer = new ClaimPrinter((Заявка)_claim, this._referenceController.Reference);
+                    ClaimPrinter printer = new ClaimPrinter(_claim, this._referenceController.Reference);
                     printer.Print();
                 }
               
@@ -325,8 +325,8 @@ namespace InternetOrder
                                     // the call throws, the claim is neither archived nor removed,
                                     // and the error is rethrown as a server exception. Claims sent
                                     // earlier in the loop stay sent and removed.
-                                    ws.ОтправитьЗаявку((Заявка)cl);
-                                    _archiveController.AddWorkClaim((Заявка)cl);
+                                    ws.ОтправитьЗаявку(cl);
+                                    _archiveController.AddWorkClaim(cl);
                                 }
                         }
                         catch (Exception ex)
@@ -498,7 +498,7 @@ namespace InternetOrder
             // A fresh OrderRelation is built for each claim made current. The price and claim row
             // views are built with it, so they always edit the current claim against the current
             // price list.
-            _orderRelation = new OrderRelation((Заявка)claim, this._priceController.Price);
+            _orderRelation = new OrderRelation(claim, this._priceController.Price);
             _claim = claim;
             _orderRelation.ClaimChanged += (object s, ClaimChangedEventArgs e) =>
             {

@@ -77,7 +77,7 @@ namespace InternetOrder
                             Количество = vcl.Количество,
                             Цена = vcl.Цена,
                             Наименование = vref.Наименование
-                        }).Cast<ReportDataClaim>().ToList();
+                        }).ToList();
 
             // Russian culture, ignoring case, so names sort in Cyrillic alphabetical order.
             CultureInfo culturRussian = new CultureInfo("ru-RU");

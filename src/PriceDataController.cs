@@ -118,8 +118,8 @@ namespace InternetOrder
 
         public event EventHandler<object, System.EventArgs> PriceChanged
         {
-            add { this._events.AddHandler(PriceChangedEvent, (System.Delegate)value); }
-            remove { this._events.RemoveHandler(PriceChangedEvent, (System.Delegate)value); }
+            add { this._events.AddHandler(PriceChangedEvent, value); }
+            remove { this._events.RemoveHandler(PriceChangedEvent, value); }
         }
 
         private EventHandler<ElapsedOldPriceArgs> _OnElapsedOldPrice;
@@ -171,7 +171,7 @@ namespace InternetOrder
             EventHandler<object, System.EventArgs> eventHandler = (EventHandler<object, System.EventArgs>)this._events[PriceChangedEvent];
             if (eventHandler == null)
                 return;
-            eventHandler((object)this, System.EventArgs.Empty);
+            eventHandler(this, System.EventArgs.Empty);
         }
 
 
