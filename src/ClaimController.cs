@@ -136,8 +136,7 @@ namespace InternetOrder
                 }
                 // The wrappers are rebuilt on every call, so callers must not keep items across
                 // list changes.
-                var ll = new ClaimListProxy(_newClaims.Select(cl => new ClaimListItem(cl)).ToList());
-                return ll;
+                return new ClaimListProxy(_newClaims.Select(cl => new ClaimListItem(cl)).ToList());
             }
         }
 

@@ -80,8 +80,7 @@ namespace InternetOrder
                         }).ToList();
 
             // Russian culture, ignoring case, so names sort in Cyrillic alphabetical order.
-            CultureInfo culturRussian = new CultureInfo("ru-RU");
-            var comparer = StringComparer.Create(culturRussian, true);
+            var comparer = StringComparer.Create(new CultureInfo("ru-RU"), true);
             _claimsInReport.Sort((i, k) => comparer.Compare(i.Наименование, k.Наименование));
 
             return _claimsInReport;

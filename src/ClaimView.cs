@@ -51,8 +51,7 @@ namespace InternetOrder
 
         public static explicit operator ClaimView(Заявка claim)
         {
-            ClaimView c = new ClaimView(claim);
-            return c;
+            return new ClaimView(claim);
         }
 
         public static implicit operator Заявка(ClaimView claim)

@@ -152,8 +152,7 @@ namespace InternetOrder
 
             // Union keeps the first row per Код, so new rows follow the local ones and no row is
             // ever removed. Example: local {A1, B1} and server {B2, C2} give {A1, B2, C2}.
-            var result = r1r2.Union<СтрокаСправочника>(r2r1, new ReferenceItemComparer());
-            reference1.СтрокиСправочника = result.ToList<СтрокаСправочника>();
+            reference1.СтрокиСправочника = r1r2.Union<СтрокаСправочника>(r2r1, new ReferenceItemComparer()).ToList<СтрокаСправочника>();
                 // reference1 is changed in place and takes the server's update date.
                 reference1.ДатаОбновления = reference2.ДатаОбновления;
             return reference1;

@@ -83,8 +83,7 @@ namespace InternetOrder
 		/// </summary>
 		public static explicit operator ClaimListItem(Заявка claim)
 		{
-			var listItem = new ClaimListItem(claim);
-			return listItem;
+			return new ClaimListItem(claim);
 		}
 
 		/// <summary>
