@@ -168,7 +168,7 @@ namespace InternetOrder
             }
         }
 
-        public IList<IClaimRowView> ClaimView
+        public IList<IClaimRowView> ClaimRows
         {
             get 
             {

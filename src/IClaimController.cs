@@ -21,7 +21,7 @@ namespace InternetOrder
 
         IList<IPriceRowView> PriceDataSource { get; }
         void Initialize();
-        IList<IClaimRowView> ClaimView { get; }
+        IList<IClaimRowView> ClaimRows { get; }
 
         /// <summary>
         /// Sending goes through the service factory; the visualizer reports progress and can carry

@@ -125,7 +125,7 @@ namespace InternetOrder.UI {
         }
 
         private void RefreshClaim() {
-            _claimGrid.DataSource = _controller.ClaimView;
+            _claimGrid.DataSource = _controller.ClaimRows;
             // The fields are filled before the item is kept, so filling them writes nothing back.
             _claimItem = null;
             ClaimListItem item = _controller.ClaimItem;

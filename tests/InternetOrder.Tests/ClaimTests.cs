@@ -107,7 +107,7 @@ namespace InternetOrder.Tests
             ClaimController.Instance.NewClaim();
             ClaimController.Instance.Claim = ClaimController.Instance.NewClaims.First(c => c.ClaimView.Claim == claim).ClaimView;
 
-            Assert.True(((ClaimRowView)ClaimController.Instance.ClaimView.Single()).Changed);
+            Assert.True(((ClaimRowView)ClaimController.Instance.ClaimRows.Single()).Changed);
             ClaimController.Instance.FixClaimsPrice();
             Assert.Equal(6m, claim.Сумма);
         }
