@@ -73,17 +73,17 @@ namespace InternetOrder
                     throw new Exception(string.Format("Ошибка чтения заголовков"), e);
                 }
 
-                // Starts at 2 because line 1 is the header, so count matches the file line number
+                // Starts at 2 because line 1 is the header, so lineNumber matches the file line number
                 // of the row being read.
-                int count = 2;
+                int lineNumber = 2;
                 for (string[] line = csv.ReadLine(); line != null; line = csv.ReadLine())
                 {
                     try 
                     {
                         /////Читаем строки с номенклатурой
-                        var n = ReferenceDataController.Instance.Reference.СтрокиСправочника.Where(wr => wr.Код == int.Parse(line[1]));
-                        var m = n.Select(wr => new { wr.Код });
-                        if (m.Count() != 0)
+                        var matchingRows = ReferenceDataController.Instance.Reference.СтрокиСправочника.Where(wr => wr.Код == int.Parse(line[1]));
+                        var matchingCodes = matchingRows.Select(wr => new { wr.Код });
+                        if (matchingCodes.Count() != 0)
                         {
                             var item = new СтрокаПрайса
                             {
@@ -97,12 +97,12 @@ namespace InternetOrder
 
                         // Advanced only after a row succeeds, so on an exception it still names
                         // the failing line.
-                        count++;
+                        lineNumber++;
                     }
                     catch (Exception e)
                     {
                         // The first bad row aborts the whole parse.
-                        throw new Exception(string.Format("Ошибка произошла при чтении строки номер {0}", count), e);
+                        throw new Exception(string.Format("Ошибка произошла при чтении строки номер {0}", lineNumber), e);
                     }
                 }
 

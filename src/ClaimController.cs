@@ -390,14 +390,14 @@ namespace InternetOrder
                 FileInfo[] fileList = dir.GetFiles();
                 if (fileList.Length != 0)
                 {
-                    Regex reg = new Regex(Config.Instance.ClaimFileMask);
+                    Regex fileMaskRegex = new Regex(Config.Instance.ClaimFileMask);
                     // This pattern also accepts names made of digits followed by ".zak", for
                     // example 12345.zak.
-                    Regex reg1 = new Regex(@"^[0-9]+\.zak$");
+                    Regex zakNameRegex = new Regex(@"^[0-9]+\.zak$");
 
                     foreach (FileInfo fi in fileList)
                     {
-                        if (reg.IsMatch(fi.Name) || reg1.IsMatch(fi.Name))
+                        if (fileMaskRegex.IsMatch(fi.Name) || zakNameRegex.IsMatch(fi.Name))
                         {
                             try
                             {

@@ -23,7 +23,7 @@ namespace InternetOrder
            
             // If the file cannot be opened, the reader yields no lines and an empty claim is
             // returned.
-            using (ZAKReader _reader = new ZAKReader(_fileName, false, '\t'))
+            using (ZAKReader reader = new ZAKReader(_fileName, false, '\t'))
             {
                 // The claim code is the current time as yyyyMMddHHmmss, so two parses within the
                 // same second get the same code.
@@ -39,7 +39,7 @@ namespace InternetOrder
                 provider.NumberFormat.CurrencyDecimalSeparator = ".";
 
                 claim.Идентификатор = IdentityFactory.GetIdentity();
-                for (string[] line = _reader.ReadLine(); line != null; line = _reader.ReadLine())
+                for (string[] line = reader.ReadLine(); line != null; line = reader.ReadLine())
                 {
                     // Lines whose code is not in the reference catalogue are skipped. A blank or
                     // non-numeric first column throws FormatException out of Parse.
