@@ -39,10 +39,10 @@ namespace InternetOrder
         /// </summary>
         public int? GetQuantity(int article)
         {
-            var cti = ClaimHelper.FindClaimItem(_claim, article);
-            if (cti != null)
+            var claimRow = ClaimHelper.FindClaimItem(_claim, article);
+            if (claimRow != null)
             {
-                return cti.Количество;
+                return claimRow.Количество;
             }
             return null;
         }
@@ -71,10 +71,10 @@ namespace InternetOrder
             if (value.HasValue && value.Value != 0)
             {
                 // заказывается кратно фасовке
-                int val = value.Value;
+                int quantity = value.Value;
                 // Negative input is treated as its absolute value, so -3 orders 3.
-                if (val < 0)
-                    val *= -1;
+                if (quantity < 0)
+                    quantity *= -1;
                 if (_priceItem == null)
                 {
                     throw new InvalidOperationException("_priceItem");
@@ -84,33 +84,33 @@ namespace InternetOrder
                     throw new InvalidOperationException("_glassaryItem");
                 }
                 // вычисляем заказываемое кол-во с учетом фасовки
-                if (_glassaryItem.Фасовка>0 && val%_glassaryItem.Фасовка!=0)
+                if (_glassaryItem.Фасовка>0 && quantity%_glassaryItem.Фасовка!=0)
                 {
                     // Rounds to the nearest number of packs, for example 7 with a pack of 5 gives
                     // 1.4, then 1 pack, then 5.
-                    double qfl = (double) (val)/(_glassaryItem.Фасовка);
-                    double qrounded = Math.Round(qfl);
+                    double packs = (double) (quantity)/(_glassaryItem.Фасовка);
+                    double roundedPacks = Math.Round(packs);
                     // A quantity below half a pack would round to zero packs; at least one pack is
                     // ordered instead.
-                    if (qrounded == 0d)
-                        qrounded = 1;
+                    if (roundedPacks == 0d)
+                        roundedPacks = 1;
 
-                    double calculatedQnt = qrounded*_glassaryItem.Фасовка;
+                    double calculatedQnt = roundedPacks*_glassaryItem.Фасовка;
 
                     // если заказанное количество с учетом фасовки больше имеющегося, то заказываем по остаткам
                     if (calculatedQnt>_priceItem.Количество)
                     {
-                        val = _priceItem.Количество;
+                        quantity = _priceItem.Количество;
                     }
                     else
                     {
-                        val = Convert.ToInt32(calculatedQnt);
+                        quantity = Convert.ToInt32(calculatedQnt);
                     }
                 }
                 // whole packs and products without a pack are capped by stock too
-                if (val > _priceItem.Количество)
-                    val = _priceItem.Количество;
-                ClaimHelper.AddClaimItem(_claim, _priceItem, val);
+                if (quantity > _priceItem.Количество)
+                    quantity = _priceItem.Количество;
+                ClaimHelper.AddClaimItem(_claim, _priceItem, quantity);
                 NotifyClaimChanged(_priceItem.КодТовара, ClaimChangedType.ClaimItemAdd);
             }
             else
