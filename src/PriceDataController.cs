@@ -161,9 +161,9 @@ namespace InternetOrder
         {
             // Days counts whole days only: a price 23 hours old gives 0 and no event, while 25
             // hours gives 1.
-            var trspan = DateTime.Now - Price.ДатаПрайса;
-            if (_OnElapsedOldPrice != null && trspan.Days >= 1)
-                _OnElapsedOldPrice(new ElapsedOldPriceArgs(trspan.Days, Price.ДатаПрайса));
+            var priceAge = DateTime.Now - Price.ДатаПрайса;
+            if (_OnElapsedOldPrice != null && priceAge.Days >= 1)
+                _OnElapsedOldPrice(new ElapsedOldPriceArgs(priceAge.Days, Price.ДатаПрайса));
         }
 
         private void NotifyPriceChanged()

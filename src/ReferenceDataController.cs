@@ -98,12 +98,12 @@ namespace InternetOrder
                     factory.SetVisualisation(visualizer);
                     // With no local catalogue, asks for changes since 1 Jan 2001 to get
                     // everything. Otherwise asks only for changes since the last update date.
-                    Справочник s = ws.ПолучитьОбновленияСправочника(guid, ServiceHelper.isEmpty(_reference) ? new DateTime(2001, 1, 1) : _reference.ДатаОбновления);
+                    Справочник changes = ws.ПолучитьОбновленияСправочника(guid, ServiceHelper.isEmpty(_reference) ? new DateTime(2001, 1, 1) : _reference.ДатаОбновления);
                     visualizer.ReportProgress(1, 0);
                     visualizer.SetProgressText("Распаковка справочника");
                     // An empty local catalogue is replaced outright; otherwise the changes are
                     // merged into it.
-                    _reference = ServiceHelper.isEmpty(_reference) ? s : MergeReference2(_reference, s, visualizer);
+                    _reference = ServiceHelper.isEmpty(_reference) ? changes : MergeReference2(_reference, changes, visualizer);
                     
                     visualizer.ReportProgress(1, 1);
                 }
@@ -135,13 +135,13 @@ namespace InternetOrder
 
             // Each local row in its original order, replaced by the server row with the same Код
             // when there is one.
-            var r1r2 = from itemR1 in reference1.СтрокиСправочника
+            var updatedRows = from itemR1 in reference1.СтрокиСправочника
                        join itemR2 in reference2.СтрокиСправочника on itemR1.Код equals itemR2.Код into tmp
                        from last in tmp.DefaultIfEmpty()
                        select last ?? itemR1;
 
             // Server rows whose Код is new locally.
-            var r2r1 = (from itemR2 in reference2.СтрокиСправочника
+            var addedRows = (from itemR2 in reference2.СтрокиСправочника
                         join itemR1 in reference1.СтрокиСправочника on itemR2.Код equals itemR1.Код into tmp
                         from last in tmp.DefaultIfEmpty()
                         select new
@@ -152,7 +152,7 @@ namespace InternetOrder
 
             // Union keeps the first row per Код, so new rows follow the local ones and no row is
             // ever removed. Example: local {A1, B1} and server {B2, C2} give {A1, B2, C2}.
-            reference1.СтрокиСправочника = r1r2.Union<СтрокаСправочника>(r2r1, new ReferenceItemComparer()).ToList<СтрокаСправочника>();
+            reference1.СтрокиСправочника = updatedRows.Union<СтрокаСправочника>(addedRows, new ReferenceItemComparer()).ToList<СтрокаСправочника>();
                 // reference1 is changed in place and takes the server's update date.
                 reference1.ДатаОбновления = reference2.ДатаОбновления;
             return reference1;
