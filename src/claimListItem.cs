@@ -90,9 +90,9 @@ namespace InternetOrder
 		/// Lets a ClaimListItem be passed wherever a Заявка is expected. The value is taken from
 		/// its ClaimView.
 		/// </summary>
-		public static implicit operator Заявка(ClaimListItem d)
+		public static implicit operator Заявка(ClaimListItem item)
 		{
-			return d.ClaimView;
+			return item.ClaimView;
 		}
 
 		public bool CheckClaimForChangePrice()

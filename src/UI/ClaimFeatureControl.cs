@@ -81,9 +81,9 @@ namespace InternetOrder.UI {
             }
         }
 
-        private void RefreshAll(bool price) {
+        private void RefreshAll(bool reloadPrice) {
             RefreshClaims();
-            if (price) {
+            if (reloadPrice) {
                 RefreshPrice();
             } else {
                 _priceGrid.Invalidate();
