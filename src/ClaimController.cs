@@ -89,7 +89,7 @@ namespace InternetOrder
             // New drafts go to the top of the list, while imported claims are appended at the end.
             _newClaims.Insert(0, _claim);
             this.NotifyNewListChange();           
-            return (Заявка)_claim;
+            return _claim;
         }
 
         public void DeleteClaim()
@@ -112,7 +112,7 @@ namespace InternetOrder
                 }
                 else
                 {
-                    ClaimPrinter printer = new ClaimPrinter((Заявка)_claim, this._referenceController.Reference);
+                    ClaimPrinter printer = new ClaimPrinter(_claim, this._referenceController.Reference);
                     printer.Print();
                 }
               
@@ -136,8 +136,7 @@ namespace InternetOrder
                 }
                 // The wrappers are rebuilt on every call, so callers must not keep items across
                 // list changes.
-                var ll = new ClaimListProxy(_newClaims.Select(cl => new ClaimListItem(cl)).ToList());
-                return ll;
+                return new ClaimListProxy(_newClaims.Select(cl => new ClaimListItem(cl)).ToList());
             }
         }
 
@@ -169,7 +168,7 @@ namespace InternetOrder
             }
         }
 
-        public IList<IClaimRowView> ClaimView
+        public IList<IClaimRowView> ClaimRows
         {
             get 
             {
@@ -325,8 +324,8 @@ namespace InternetOrder
                                     // the call throws, the claim is neither archived nor removed,
                                     // and the error is rethrown as a server exception. Claims sent
                                     // earlier in the loop stay sent and removed.
-                                    ws.ОтправитьЗаявку((Заявка)cl);
-                                    _archiveController.AddWorkClaim((Заявка)cl);
+                                    ws.ОтправитьЗаявку(cl);
+                                    _archiveController.AddWorkClaim(cl);
                                 }
                         }
                         catch (Exception ex)
@@ -391,14 +390,14 @@ namespace InternetOrder
                 FileInfo[] fileList = dir.GetFiles();
                 if (fileList.Length != 0)
                 {
-                    Regex reg = new Regex(Config.Instance.ClaimFileMask);
+                    Regex fileMaskRegex = new Regex(Config.Instance.ClaimFileMask);
                     // This pattern also accepts names made of digits followed by ".zak", for
                     // example 12345.zak.
-                    Regex reg1 = new Regex(@"^[0-9]+\.zak$");
+                    Regex zakNameRegex = new Regex(@"^[0-9]+\.zak$");
 
                     foreach (FileInfo fi in fileList)
                     {
-                        if (reg.IsMatch(fi.Name) || reg1.IsMatch(fi.Name))
+                        if (fileMaskRegex.IsMatch(fi.Name) || zakNameRegex.IsMatch(fi.Name))
                         {
                             try
                             {
@@ -498,7 +497,7 @@ namespace InternetOrder
             // A fresh OrderRelation is built for each claim made current. The price and claim row
             // views are built with it, so they always edit the current claim against the current
             // price list.
-            _orderRelation = new OrderRelation((Заявка)claim, this._priceController.Price);
+            _orderRelation = new OrderRelation(claim, this._priceController.Price);
             _claim = claim;
             _orderRelation.ClaimChanged += (object s, ClaimChangedEventArgs e) =>
             {

@@ -118,8 +118,8 @@ namespace InternetOrder
 
         public event EventHandler<object, System.EventArgs> PriceChanged
         {
-            add { this._events.AddHandler(PriceChangedEvent, (System.Delegate)value); }
-            remove { this._events.RemoveHandler(PriceChangedEvent, (System.Delegate)value); }
+            add { this._events.AddHandler(PriceChangedEvent, value); }
+            remove { this._events.RemoveHandler(PriceChangedEvent, value); }
         }
 
         private EventHandler<ElapsedOldPriceArgs> _OnElapsedOldPrice;
@@ -161,9 +161,9 @@ namespace InternetOrder
         {
             // Days counts whole days only: a price 23 hours old gives 0 and no event, while 25
             // hours gives 1.
-            var trspan = DateTime.Now - Price.ДатаПрайса;
-            if (_OnElapsedOldPrice != null && trspan.Days >= 1)
-                _OnElapsedOldPrice(new ElapsedOldPriceArgs(trspan.Days, Price.ДатаПрайса));
+            var priceAge = DateTime.Now - Price.ДатаПрайса;
+            if (_OnElapsedOldPrice != null && priceAge.Days >= 1)
+                _OnElapsedOldPrice(new ElapsedOldPriceArgs(priceAge.Days, Price.ДатаПрайса));
         }
 
         private void NotifyPriceChanged()
@@ -171,7 +171,7 @@ namespace InternetOrder
             EventHandler<object, System.EventArgs> eventHandler = (EventHandler<object, System.EventArgs>)this._events[PriceChangedEvent];
             if (eventHandler == null)
                 return;
-            eventHandler((object)this, System.EventArgs.Empty);
+            eventHandler(this, System.EventArgs.Empty);
         }
 
 

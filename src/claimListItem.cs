@@ -83,17 +83,16 @@ namespace InternetOrder
 		/// </summary>
 		public static explicit operator ClaimListItem(Заявка claim)
 		{
-			var listItem = new ClaimListItem(claim);
-			return listItem;
+			return new ClaimListItem(claim);
 		}
 
 		/// <summary>
 		/// Lets a ClaimListItem be passed wherever a Заявка is expected. The value is taken from
 		/// its ClaimView.
 		/// </summary>
-		public static implicit operator Заявка(ClaimListItem d)
+		public static implicit operator Заявка(ClaimListItem item)
 		{
-			return d.ClaimView;
+			return item.ClaimView;
 		}
 
 		public bool CheckClaimForChangePrice()

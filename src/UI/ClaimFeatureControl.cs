@@ -81,9 +81,9 @@ namespace InternetOrder.UI {
             }
         }
 
-        private void RefreshAll(bool price) {
+        private void RefreshAll(bool reloadPrice) {
             RefreshClaims();
-            if (price) {
+            if (reloadPrice) {
                 RefreshPrice();
             } else {
                 _priceGrid.Invalidate();
@@ -125,7 +125,7 @@ namespace InternetOrder.UI {
         }
 
         private void RefreshClaim() {
-            _claimGrid.DataSource = _controller.ClaimView;
+            _claimGrid.DataSource = _controller.ClaimRows;
             // The fields are filled before the item is kept, so filling them writes nothing back.
             _claimItem = null;
             ClaimListItem item = _controller.ClaimItem;
