@@ -55,7 +55,7 @@ namespace InternetOrder
             // run there.
             if (TreeView.InvokeRequired)
             {
-                TreeView.Invoke((Delegate)act);
+                TreeView.Invoke(act);
             }
             else
             {

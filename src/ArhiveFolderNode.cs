@@ -51,7 +51,7 @@ namespace InternetOrder
             // Node changes are marshalled to the TreeView's thread, as in the claim node.
             if (TreeView.InvokeRequired)
             {
-                TreeView.Invoke((Delegate)act);
+                TreeView.Invoke(act);
             }
             else
             {
