@@ -24,14 +24,12 @@ namespace InternetOrder
 				switch (e.ListChangedType)
 				{
 					case ListChangedType.ItemAdded:
-						ArchiveClaim c = _collection[e.NewIndex];
-						Nodes.Insert(e.NewIndex, CreateNodeClaim(c));
+						Nodes.Insert(e.NewIndex, CreateNodeClaim(_collection[e.NewIndex]));
 						break;
 					case ListChangedType.ItemChanged:
-						TreeNode t = Nodes[e.NewIndex];
 						// Only the bill and rejection children are rebuilt. The claim node's own
 						// text and Tag stay as they were when the node was created.
-						FillNode(t, _collection[e.NewIndex]);
+						FillNode(Nodes[e.NewIndex], _collection[e.NewIndex]);
 						break;
 					case ListChangedType.ItemMoved:
 						// The existing node is detached and reinserted, so its children and Tag
@@ -108,26 +106,24 @@ namespace InternetOrder
 
 		TreeNode CreateNodeBill(ДанныеНакладной bill)
 		{
-			TreeNode node = new TreeNode()
+			return new TreeNode()
 			{
 				ImageIndex = 4,
 				SelectedImageIndex = 4,
 				Text = StringUtils.FormatStr("Накладная № {0}", bill.ДокументНомер),
 				Tag = bill
 			};
-			return node;
 		}
 
 		TreeNode CreateNodeRejection(Дефектура rejection)
 		{
-			TreeNode node = new TreeNode()
+			return new TreeNode()
 			{
 				ImageIndex = 3,
 				SelectedImageIndex = 3,
 				Text = "Дефектура",
 				Tag = rejection
 			};
-			return node;
 		}
 	}
 }

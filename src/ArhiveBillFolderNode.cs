@@ -53,9 +53,7 @@ namespace InternetOrder
           switch (e.ListChangedType)
           {
             case ListChangedType.ItemAdded: // тип элемента ("Добавленный элемент").
-              var bill2 = _collection[e.NewIndex];
-              var node = CreateNodeBill(bill2);
-              Nodes.Insert(e.NewIndex, node);
+              Nodes.Insert(e.NewIndex, CreateNodeBill(_collection[e.NewIndex]));
               break;
             case ListChangedType.ItemMoved:// тип элемента ("Перемещeнный элемент") т.е. по индексу.
               var node2 = Nodes[e.OldIndex];
@@ -99,15 +97,13 @@ namespace InternetOrder
     /// <returns>Новый узел "Данные накладной".</returns>
     private TreeNode CreateNodeBill(ДанныеНакладной bill)
     {
-      var node = new TreeNode()
+      return new TreeNode()
       {
         ImageIndex = 4,
         SelectedImageIndex = 4,
         Text = StringUtils.FormatStr("Накладная № {0}", bill.ДокументНомер), // заложен вывод "Данные накладной" - "Формат"
         Tag = bill  // добавляим входные параметры
       };
-
-      return node;
     }
 
     /// <summary>

@@ -22,30 +22,26 @@ namespace InternetOrder
             // callers must check.
             if (obj is ru.lannovan_omsk.server1c.Заявка)
             {
-                ClaimPropertiesShow cl = new ClaimPropertiesShow(
+                return new ClaimPropertiesShow(
                     (ru.lannovan_omsk.server1c.Заявка)obj);
-                return cl;
             }
 
             if (obj is ru.lannovan_omsk.server1c.Отгрузка)
             {
-                ShippingPropetriesShow ship = new ShippingPropetriesShow(
+                return new ShippingPropetriesShow(
                     (ru.lannovan_omsk.server1c.Отгрузка)obj);
-                return ship;
             }
 
             if (obj is ru.lannovan_omsk.server1c.Дефектура)
             {
-                DefecturaPropetriesShow def = new DefecturaPropetriesShow(
+                return new DefecturaPropetriesShow(
                     (ru.lannovan_omsk.server1c.Дефектура)obj);
-                return def;
             }
 
             if (obj is ru.lannovan_omsk.server1c.ДанныеНакладной)
             {
-                BillPropertiesShow bill = new BillPropertiesShow(
+                return new BillPropertiesShow(
                     (ru.lannovan_omsk.server1c.ДанныеНакладной)obj);
-                return bill;
             }
 
             return null;

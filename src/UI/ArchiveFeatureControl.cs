@@ -60,8 +60,7 @@ namespace InternetOrder.UI {
                 // When the archive item changes, the grid is rebound to the controller's rows and
                 // the property grid shows a wrapper built from the item's tag.
                 _bindingSource.DataSource = _controller.ArchiveRows;
-                    IPropertiesShow properties = PropertiesShowFactory.Create(_controller.ArchiveItem.GetTag());
-                    _propertyGrid1.SelectedObject = properties;
+                    _propertyGrid1.SelectedObject = PropertiesShowFactory.Create(_controller.ArchiveItem.GetTag());
             };
             // проверяем возможность получения сертификатов
             this.lineDataGridView1.SelectionChanged += (s, e) => {
