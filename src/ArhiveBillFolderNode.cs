@@ -56,9 +56,9 @@ namespace InternetOrder
               Nodes.Insert(e.NewIndex, CreateNodeBill(_collection[e.NewIndex]));
               break;
             case ListChangedType.ItemMoved:// тип элемента ("Перемещeнный элемент") т.е. по индексу.
-              var node2 = Nodes[e.OldIndex];
+              var node = Nodes[e.OldIndex];
               Nodes.RemoveAt(e.OldIndex);
-              Nodes.Insert(e.NewIndex, node2);
+              Nodes.Insert(e.NewIndex, node);
               break;
             case ListChangedType.ItemDeleted:
               // For deletions NewIndex carries the removed position; the item is already gone from

@@ -36,9 +36,9 @@ namespace InternetOrder
 						Nodes.Insert(e.NewIndex, node);
 						break;
 					case ListChangedType.ItemMoved:
-						TreeNode item2 = Nodes[e.OldIndex];
+						TreeNode movedNode = Nodes[e.OldIndex];
 						Nodes.RemoveAt(e.OldIndex);
-						Nodes.Insert(e.NewIndex, item2);
+						Nodes.Insert(e.NewIndex, movedNode);
 						break;
 					case ListChangedType.ItemDeleted:
 						Nodes.RemoveAt(e.NewIndex);

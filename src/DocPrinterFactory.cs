@@ -48,7 +48,7 @@ namespace InternetOrder
         /// <summary>
         /// Печать графических файлов
         /// </summary>
-        /// <param name="image">
+        /// <param name="images">
         /// Графический файл для печати
         /// </param>
         /// <param name="printerSettings">
@@ -57,10 +57,10 @@ namespace InternetOrder
         /// <returns>
         /// Экземпляр класса  ImagePrinter
         /// </returns>
-        public static IPrinter Create(IList<Bitmap> image, PrinterSettings printerSettings)
+        public static IPrinter Create(IList<Bitmap> images, PrinterSettings printerSettings)
         {
             // Prints the given bitmaps with the given printer settings.
-            return new ImagePrinter(image, printerSettings);
+            return new ImagePrinter(images, printerSettings);
         }
 
         /// <summary>

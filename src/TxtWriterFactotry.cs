@@ -8,14 +8,14 @@ namespace InternetOrder
         /// </summary>
         public static ITxtWriter Create(object obj)
         {
-            var claims = obj as ru.lannovan_omsk.server1c.Прайс;
-            if (claims != null) return new TxtPriceWriter();
+            var price = obj as ru.lannovan_omsk.server1c.Прайс;
+            if (price != null) return new TxtPriceWriter();
 
 
-            var path = obj as string;
-            if (path!= null)
+            var format = obj as string;
+            if (format!= null)
             {
-                if (path == "efarmaBill") return new TxtBillWriterEfarma();
+                if (format == "efarmaBill") return new TxtBillWriterEfarma();
                 return new BillWriter();
             }
 
