@@ -261,15 +261,15 @@ namespace InternetOrder
         /// <summary>
         /// Загрузка накладных.
         /// </summary>
-        /// <param name="str"> Набор заявок. </param>
+        /// <param name="billNumbers"> Набор заявок. </param>
         /// <param name="visualizer"> Прогресс бар. </param>
         /// <returns> Количество накладных. </returns>
-        public int LoadBills(string str, IProgressVisualizer visualizer)
+        public int LoadBills(string billNumbers, IProgressVisualizer visualizer)
         {
             visualizer.SetProgressText("Инициализация...");
             visualizer.ReportProgress(1, 0);
             // Adjacent separators give no empty codes. For example, "12, 34" gives "12" and "34".
-            string[] dl = str.Split(new[] {' ', ',', ';'}, StringSplitOptions.RemoveEmptyEntries);
+            string[] numbers = billNumbers.Split(new[] {' ', ',', ';'}, StringSplitOptions.RemoveEmptyEntries);
             using (IServiceFactory factory = new WebServiceFactory())
             {
                 visualizer.SetProgressText("Установка соединения...");
@@ -282,7 +282,7 @@ namespace InternetOrder
                         visualizer.SetProgressText("Получение накладных...");
                         var buffer = new List<ДанныеНакладной>();
                         // As in LoadLastBills, a null answer means no bills.
-                        var bills = wc.ПолучитьДанныеНакладных(id, dl);
+                        var bills = wc.ПолучитьДанныеНакладных(id, numbers);
                         if (bills != null)
                             buffer.AddRange(bills);
                         _loadedBills = buffer.ToArray();
@@ -409,9 +409,9 @@ namespace InternetOrder
                     var bills = new List<ДанныеНакладной>();
                     try
                     {
-                        var buff = wc.ПолучитьДанныеНакладныхПоКодуЗаявки(id, netItem.Claim.КодЗаявки);
-                        if (buff != null)
-                            bills.AddRange(buff);
+                        var received = wc.ПолучитьДанныеНакладныхПоКодуЗаявки(id, netItem.Claim.КодЗаявки);
+                        if (received != null)
+                            bills.AddRange(received);
                     }
                     catch (Exception er)
                     {
@@ -470,7 +470,7 @@ namespace InternetOrder
                 var id = IdentityFactory.GetIdentity();
                 // The service URL is saved before the call and put back afterwards. When the call
                 // throws, the restore is skipped, and the using block still disposes the service.
-                string old = wc.Url;
+                string oldUrl = wc.Url;
                 try
                 {
                     result = wc.ПолучитьДефектуру(id, item.Claim.КодЗаявки);
@@ -479,7 +479,7 @@ namespace InternetOrder
                 {
                     throw ServerExceptionFactory.Create(er);
                 }
-                wc.Url = old;
+                wc.Url = oldUrl;
             }
             
             return result;
@@ -498,13 +498,13 @@ namespace InternetOrder
             if (visualizer.CancelReqested)
                 throw new AbortOperationExeption();
             visualizer.ReportProgress(1, 0);
-            List<string> buff;
+            List<string> codes;
             using (var wc = factory.GetService())
             {
                 factory.SetVisualisation(visualizer);
                 try
                 {
-                    buff = wc.ПолучитьТоварыПоСерии(id, serialNumber).ToList();
+                    codes = wc.ПолучитьТоварыПоСерии(id, serialNumber).ToList();
                 }
                 catch (Exception er)
                 {
@@ -515,7 +515,7 @@ namespace InternetOrder
             // missing from the catalogue are dropped, and a code matching several catalogue rows
             // gives several entries.
             var result = new FilteredBindingList<ISertificateInfo>(
-                    buff.Join(_referenceController.Reference.СтрокиСправочника, s => s,
+                    codes.Join(_referenceController.Reference.СтрокиСправочника, s => s,
                                             gl => gl.Код.ToString(),
                                             (itemSerial, gl) =>
                                                 new SertificateInfo(gl, serialNumber)).Cast<ISertificateInfo>().ToList());
@@ -532,21 +532,21 @@ namespace InternetOrder
         public List<Bitmap> GetSertificates(ЭлементДвумерногоМассива[] item)
         {
             var result = new List<Bitmap>();
-            using (IServiceFactory _factory = new WebServiceFactory())
-                using (var wc = _factory.GetService())
+            using (IServiceFactory factory = new WebServiceFactory())
+                using (var wc = factory.GetService())
                 {
-                    Файл[] buffer;
+                    Файл[] files;
                     try
                     {
-                        buffer = wc.ПолучитьПаспортаКачества(item);
+                        files = wc.ПолучитьПаспортаКачества(item);
                     }
                     catch (Exception er)
                     {
                         throw ServerExceptionFactory.Create(er);
                     }
                     // Each returned file becomes one bitmap, in the order the server sent them.
-                    foreach (var ф in buffer)
-                        result.Add(ImageHelper.GetImageFromBytes(ф.Файл1));
+                    foreach (var file in files)
+                        result.Add(ImageHelper.GetImageFromBytes(file.Файл1));
                 }
             // The last received set replaces the previous one before SertificatesResive is raised.
             _sertifImages = result;
@@ -667,38 +667,38 @@ namespace InternetOrder
                 return null;
             if (item == null)
                 return null;
-            List<СтрокаТаблицы> buff = null;
+            List<СтрокаТаблицы> documentRows = null;
             if (item is Заявка)
-                buff = (item as Заявка).СтрокиДокумента;
+                documentRows = (item as Заявка).СтрокиДокумента;
             if (item is Отгрузка)
-                buff = (item as Отгрузка).СтрокиДокумента?.ToList();
+                documentRows = (item as Отгрузка).СтрокиДокумента?.ToList();
             if (item is Дефектура)
-                buff = (item as Дефектура).СтрокиДокумента;
+                documentRows = (item as Дефектура).СтрокиДокумента;
             // строки документов.
-            if (buff != null)
+            if (documentRows != null)
             {
                 // A left outer join keeps every document row even without a catalogue match,
                 // passing an empty catalogue row. Duplicate catalogue codes give one row per
                 // match.
-                var r =
-                    buff.
+                var rows =
+                    documentRows.
                         GroupJoin(_referenceController.Reference.СтрокиСправочника, cl => cl.КодТовара,
                                   gl => gl.Код, (cl, gl) => new { cl = cl, g = gl }).
                         SelectMany(a => a.g.DefaultIfEmpty(), (a, gl) => new ArchiveRowView(gl ?? new СтрокаСправочника(), a.cl));
 
-                return new SortableBindingList<IArchiveRowView>(r.Cast<IArchiveRowView>().ToList());
+                return new SortableBindingList<IArchiveRowView>(rows.Cast<IArchiveRowView>().ToList());
             }
             // строки накладной.
             if (item is ДанныеНакладной)
                 if ((item as ДанныеНакладной).СтрокиДокумента != null)
                 {
-                    var r =
+                    var rows =
                     (item as ДанныеНакладной).СтрокиДокумента.
                         GroupJoin(_referenceController.Reference.СтрокиСправочника, cl => cl.Артикул,
                                   gl => gl.Код, (cl, gl) => new { cl = cl, g = gl }).
                         SelectMany(a => a.g.DefaultIfEmpty(), (a, gl) => new ArchiveBillRowView(a.cl, gl ?? new СтрокаСправочника()));
 
-                    return new SortableBindingList<IArchiveRowView>(r.Cast<IArchiveRowView>().ToList());
+                    return new SortableBindingList<IArchiveRowView>(rows.Cast<IArchiveRowView>().ToList());
                 }
             // Objects of other types and bills without rows give null rather than an empty list.
             return null;

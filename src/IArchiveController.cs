@@ -26,7 +26,7 @@ namespace InternetOrder
         void Initialize();
         void Save();
         ArchiveNodeItem ArchiveItem { get; set; }
-        int LoadBills(string str, IProgressVisualizer visualizer);
+        int LoadBills(string billNumbers, IProgressVisualizer visualizer);
         ДанныеНакладной[] GetLoadedBills();
         void LoadLastBills(IProgressVisualizer visualizer, IServiceFactory factory);
         void PrintDocument(DocElement element);
