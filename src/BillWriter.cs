@@ -21,7 +21,7 @@ namespace InternetOrder
         /// <summary>
         /// Набор накладных
         /// </summary>
-        private ДанныеНакладной[] _bill;
+        private ДанныеНакладной[] _bills;
 
         private ILogger _loger = Logger.Instance;
 
@@ -52,14 +52,14 @@ namespace InternetOrder
             {
                 // The bills come from the archive controller. When the array is empty, no file is
                 // created.
-                _bill = ArchiveController.Instance.GetLoadedBills();
-                if (_bill.Length > 0)
+                _bills = ArchiveController.Instance.GetLoadedBills();
+                if (_bills.Length > 0)
                 {
                     // The invariant format keeps the decimal separator '.' whatever the Windows
                     // regional settings are, so amounts such as 12.5 read the same on every
                     // machine.
                     NumberFormatInfo invariant = NumberFormatInfo.InvariantInfo;
-                    foreach (ДанныеНакладной item in _bill)
+                    foreach (ДанныеНакладной item in _bills)
                     {
                         // One file per bill, named number_clientId.csv (bill "123" for client 45
                         // gives "123_45.csv"). The false argument overwrites a file of the same

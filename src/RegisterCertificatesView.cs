@@ -9,22 +9,22 @@ namespace InternetOrder
   /// </summary>
   class RegisterCertificatesView :IRegisterCertificatesView
   {
-    private СтрокаТаблицыДанныхНакладной _bill;
+    private СтрокаТаблицыДанныхНакладной _line;
 
     /// <summary>
     /// Конструктор "Сертификат".
     /// После проверок сохраняет "Строка таблицы данных накладной".
     /// </summary>
-    /// <param name="bill">"Строка таблицы данных накладной".</param>
-    public RegisterCertificatesView(СтрокаТаблицыДанныхНакладной bill)
+    /// <param name="line">"Строка таблицы данных накладной".</param>
+    public RegisterCertificatesView(СтрокаТаблицыДанныхНакладной line)
     {
       // Rejected here so every property can read the line without null checks.
-      if (bill == null)
+      if (line == null)
       {
-        throw new ArgumentNullException("bill");
+        throw new ArgumentNullException("line");
       }
 
-      _bill = bill;
+      _line = line;
     }
 
     /// <summary>
@@ -34,7 +34,7 @@ namespace InternetOrder
     {
       get
       {
-        return _bill.НоменклатураНаименование;
+        return _line.НоменклатураНаименование;
       }
     }
 
@@ -45,7 +45,7 @@ namespace InternetOrder
     {
       get
       {
-        return _bill.СерийныйНомер;
+        return _line.СерийныйНомер;
       }
     }
 
@@ -57,7 +57,7 @@ namespace InternetOrder
       get
       {
         // Returns the line's value as is; an unset date appears as DateTime.MinValue.
-        return _bill.ДатаРегистрацииВРеестре;
+        return _line.ДатаРегистрацииВРеестре;
       }
     }
 
@@ -68,7 +68,7 @@ namespace InternetOrder
     {
       get
       {
-        return _bill.СрокДействияСертификата;
+        return _line.СрокДействияСертификата;
       }
     }
 
@@ -79,7 +79,7 @@ namespace InternetOrder
     {
       get
       {
-        return _bill.НомерСертификата;
+        return _line.НомерСертификата;
       }
     }
 
@@ -90,7 +90,7 @@ namespace InternetOrder
     {
       get
       {
-        return _bill.ОрганСертификации;
+        return _line.ОрганСертификации;
       }
     }
   }

@@ -19,7 +19,7 @@ namespace InternetOrder
         /// <summary>
         /// Массив накладных который будем  записывать в файл
         /// </summary>
-        ДанныеНакладной[] _bill;
+        ДанныеНакладной[] _bills;
         ILogger _loger = Logger.Instance;
 
         #endregion
@@ -33,22 +33,22 @@ namespace InternetOrder
         #region Методы
 
         /// <summary>
-        /// Метод для записи в .txt файл содержимого накладных, которые загружены в программу и сохранены в массиве _bill.
+        /// Метод для записи в .txt файл содержимого накладных, которые загружены в программу и сохранены в массиве _bills.
         /// </summary>
         public void TxtWriteFile(string WriterPath)
         {
             try
             {
                 // The bills are taken from the archive at the moment of the call.
-                _bill = ArchiveController.Instance.GetLoadedBills();
+                _bills = ArchiveController.Instance.GetLoadedBills();
 
                 // With no loaded bills, no file is written.
-                if (_bill.Length != 0)
+                if (_bills.Length != 0)
                 {
                     // The invariant format gives decimals a "." separator whatever the machine
                     // locale.
                     IFormatProvider format = NumberFormatInfo.InvariantInfo;
-                    foreach (var item in _bill)
+                    foreach (var item in _bills)
                     {
                         // File name is bill number, "_", then client ID. For example, "123" and
                         // client "45" give "123_45.txt". An existing file is overwritten.

@@ -26,7 +26,7 @@ namespace InternetOrder.UI
         /// single header given to the constructor.
         /// </summary>
         private IList<ReportHeader> _header = new List<ReportHeader>();
-        private IList<ReportDataClaim> _list;
+        private IList<ReportDataClaim> _claimRows;
         private ДанныеНакладной _billData;
         string tmpFileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 
@@ -34,11 +34,11 @@ namespace InternetOrder.UI
         {
             InitializeComponent();
         }
-        public ReportForm(IList<ReportDataClaim> list,ReportHeader header)
+        public ReportForm(IList<ReportDataClaim> claimRows,ReportHeader header)
         {
             InitializeComponent();
             Text = "Печать заявки №" + header.НомерЗаявки;
-            _list = list;
+            _claimRows = claimRows;
             _header.Add(header);
 
             Load += new EventHandler(ReportFormLoadClaim);
@@ -83,7 +83,7 @@ namespace InternetOrder.UI
         {
             this.reportViewer1.LocalReport.ReportEmbeddedResource = "InternetOrder.Report1.rdlc";
             // Both data source names must match the dataset names inside Report1.rdlc.
-            this.reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("InternetOrder_Utils_ReportData", _list));
+            this.reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("InternetOrder_Utils_ReportData", _claimRows));
             this.reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("InternetOrder_Utils_ReportHeader",_header));
             this.reportViewer1.RefreshReport();
             this.reportViewer1.RefreshReport(); 
