@@ -164,7 +164,7 @@ namespace InternetOrder
 				Идентификатор = IdentityFactory.GetIdentity(),
 				Коментарий = "",
 				НомерСчета = nakl.ДокументНомер,
-				Статус = 5,
+				Статус = (int)ComplaintStatus.NotSended,
 				ДатаСоздания = DateTime.Now,
 			};
 
