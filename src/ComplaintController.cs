@@ -110,8 +110,7 @@ namespace InternetOrder
 			{
 				// Sorts the stored list in place, newest creation date first, so every read
 				// reorders _allComplaints itself.
-				var allComplaints = _allComplaints;
-				allComplaints.Sort((i, k) =>
+				_allComplaints.Sort((i, k) =>
 				  {
 					  if (i.Complaint.ДатаСоздания == k.Complaint.ДатаСоздания) return 0;
 					  else if (i.Complaint.ДатаСоздания > k.Complaint.ДатаСоздания) return -1;
@@ -180,8 +179,7 @@ namespace InternetOrder
 			{
 				try
 				{
-					var nakl = GetBills(billNumber, visualizer);
-					CreateNewComplaintByBill(nakl);
+					CreateNewComplaintByBill(GetBills(billNumber, visualizer));
 				}
 				catch (Exception thrown)
 				{
@@ -433,8 +431,7 @@ namespace InternetOrder
 					{
 						// One invoice request per fetched complaint; each complaint enters the
 						// list through the same ten-item cap.
-						var elements = GetBills(item.НомерСчета, visualizer);
-						UpdateExistingComplaint(elements, item);
+						UpdateExistingComplaint(GetBills(item.НомерСчета, visualizer), item);
 					}
 				}
 				catch (Exception thrown)
@@ -484,8 +481,7 @@ namespace InternetOrder
 						// but only the first invoice returned is used.
 						var array = str.Split(new char[] { ' ', ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
 						var id = IdentityFactory.GetIdentity();
-						var elements = new List<ДанныеНакладной>(server.ПолучитьДанныеНакладных(id, array)).First();
-						return elements;
+						return new List<ДанныеНакладной>(server.ПолучитьДанныеНакладных(id, array)).First();
 					}
 					catch (Exception ex)
 					{
