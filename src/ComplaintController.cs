@@ -179,7 +179,7 @@ namespace InternetOrder
 			{
 				try
 				{
-					CreateNewComplaintByBill(GetBills(billNumber, visualizer));
+					CreateNewComplaintByBill(GetBill(billNumber, visualizer));
 				}
 				catch (Exception thrown)
 				{
@@ -431,7 +431,7 @@ namespace InternetOrder
 					{
 						// One invoice request per fetched complaint; each complaint enters the
 						// list through the same ten-item cap.
-						UpdateExistingComplaint(GetBills(item.НомерСчета, visualizer), item);
+						UpdateExistingComplaint(GetBill(item.НомерСчета, visualizer), item);
 					}
 				}
 				catch (Exception thrown)
@@ -468,7 +468,7 @@ namespace InternetOrder
 			return complaintList.ToList();
 		}
 
-		private ДанныеНакладной GetBills(string str, IProgressVisualizer visualizer)
+		private ДанныеНакладной GetBill(string billNumbers, IProgressVisualizer visualizer)
 		{
 			visualizer.SetProgressText("Получение накладных...");
 			using (IServiceFactory factory = new WebServiceFactory())
@@ -479,9 +479,9 @@ namespace InternetOrder
 					{
 						// Several invoice numbers may be separated by space, comma or semicolon,
 						// but only the first invoice returned is used.
-						var array = str.Split(new char[] { ' ', ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
+						var numbers = billNumbers.Split(new char[] { ' ', ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
 						var id = IdentityFactory.GetIdentity();
-						return new List<ДанныеНакладной>(server.ПолучитьДанныеНакладных(id, array)).First();
+						return new List<ДанныеНакладной>(server.ПолучитьДанныеНакладных(id, numbers)).First();
 					}
 					catch (Exception ex)
 					{
