@@ -153,7 +153,7 @@ namespace InternetOrder.UI
             CommanTarget.Instance.SendComplaints();
         }
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void checkBoxShowOnlySelected_CheckedChanged(object sender, EventArgs e)
         {
             // Nothing is filtered while no row data is bound.
             if (this.bsComplaintRowView.DataSource != null)
@@ -232,7 +232,7 @@ namespace InternetOrder.UI
 
         private void listBoxComplaints_DrawItem(object sender, DrawItemEventArgs e)
         {
-            int num = 0;
+            int imageIndex = 0;
             Rectangle bounds = e.Bounds;
             Size imageSize = this.imageList1.ImageSize;
             // Centres the icon in the row. For example, with 24-pixel images and ItemHeight 32, y
@@ -249,34 +249,34 @@ namespace InternetOrder.UI
                 switch (((ComplaintView) item).Status)
                 {
                     case ComplaintStatus.NotSended:
-                        num = 0;
+                        imageIndex = 0;
                         break;
 
                     case ComplaintStatus.Sended:
-                        num = 1;
+                        imageIndex = 1;
                         break;
 
                     case ComplaintStatus.InWork:
-                        num = 2;
+                        imageIndex = 2;
                         break;
 
                     case ComplaintStatus.Done:
-                        num = 4;
+                        imageIndex = 4;
                         break;
 
                     case ComplaintStatus.Accept:
-                        num = 3;
+                        imageIndex = 3;
                         break;
 
                     case ComplaintStatus.Expedition:
-                        num = 5;
+                        imageIndex = 5;
                         break;
 
                     case ComplaintStatus.Failure:
-                        num = 6;
+                        imageIndex = 6;
                         break;
                 }
-                this.imageList1.Draw(e.Graphics, bounds.Left, bounds.Top + y, num);
+                this.imageList1.Draw(e.Graphics, bounds.Left, bounds.Top + y, imageIndex);
                 // y is reused to centre the text the same way, and the text starts 2 pixels right
                 // of the icon.
                 y = (this.listBoxComplaints.ItemHeight - e.Font.Height) / 2;
@@ -458,7 +458,7 @@ namespace InternetOrder.UI
             this.checkBoxShowOnlySelected.TabIndex = 6;
             this.checkBoxShowOnlySelected.Text = "Показать только\r\nвыбранные позиции";
             this.checkBoxShowOnlySelected.UseVisualStyleBackColor = true;
-            this.checkBoxShowOnlySelected.CheckedChanged += new EventHandler(this.checkBox1_CheckedChanged);
+            this.checkBoxShowOnlySelected.CheckedChanged += new EventHandler(this.checkBoxShowOnlySelected_CheckedChanged);
             // label1
             this.label1.AutoSize = true;
             this.label1.Location = new Point(3, 14);
