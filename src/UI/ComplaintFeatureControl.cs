@@ -51,8 +51,7 @@ namespace InternetOrder.UI
         {
             this.InitializeComponent();
             this._complaintController.ComplaintItemChange += delegate (object s, EventArgs e) {
-                Action method = null;
-                method = delegate {
+                Action method = delegate {
                     this.bsComplaintsList.DataSource = this._complaintController.AllComplaints;
                     this.bsComplaintRowView.DataSource = this._complaintController.GetRowComplaint;
                     this.bsComplaintRowView.ResetBindings(false);
@@ -75,8 +74,7 @@ namespace InternetOrder.UI
                 }
             };
             this._complaintController.ComplaintListChange += delegate (object s, EventArgs e) {
-                Action method = null;
-                method = delegate {
+                Action method = delegate {
                     this.bsComplaintsList.DataSource = this._complaintController.AllComplaints;
                     this.bsComplaintItem.DataSource = this._complaintController.ComplaintItem;
                     // The tab notice is refreshed only when the control is hosted directly in a
@@ -106,8 +104,7 @@ namespace InternetOrder.UI
                 this._complaintController.Complaint = (ComplaintView) this.bsComplaintsList.Current;
             });
             this._complaintController.ComplaintEditChange += delegate (object s, EventArgs e) {
-                Action method = null;
-                method = delegate {
+                Action method = delegate {
                     this.bsComplaintRowView.DataSource = this._complaintController.GetRowComplaint;
                     this.bsComplaintRowView.ResetBindings(false);
                     this.bsComplaintItem.DataSource = this._complaintController.ComplaintItem;
