@@ -169,15 +169,15 @@ namespace InternetOrder
             else
                 if (_equalComplaint is Претензия)
                 {
-                    Претензия _equalComplaint1 = _equalComplaint as Претензия;
-                    if (_equalComplaint1.СтрокиПретензии.Count == this.Complaint.СтрокиПретензии.Count
-                        && _equalComplaint1.Коментарий == this.Complaint.Коментарий
-                        && _equalComplaint1.Статус == this.Complaint.Статус
-                        && _equalComplaint1.ДатаЗакрытия == this.Complaint.ДатаЗакрытия
-                        && _equalComplaint1.НомерСчета == this.Complaint.НомерСчета
-                        && _equalComplaint1.ПометкаУдаления == this.Complaint.ПометкаУдаления)
+                    Претензия other = _equalComplaint as Претензия;
+                    if (other.СтрокиПретензии.Count == this.Complaint.СтрокиПретензии.Count
+                        && other.Коментарий == this.Complaint.Коментарий
+                        && other.Статус == this.Complaint.Статус
+                        && other.ДатаЗакрытия == this.Complaint.ДатаЗакрытия
+                        && other.НомерСчета == this.Complaint.НомерСчета
+                        && other.ПометкаУдаления == this.Complaint.ПометкаУдаления)
                     {
-                        foreach (var item in _equalComplaint1.СтрокиПретензии)
+                        foreach (var item in other.СтрокиПретензии)
                         {
                             // FindIndex lets several incoming rows match the same local row.
                             if (this.Complaint.СтрокиПретензии.FindIndex(i =>
