@@ -211,17 +211,16 @@ namespace InternetOrder
                 _oldComplaint.СтрокиПретензии.Where(rowItem => rowItem.КодТовара == _itemComplaintRow.КодТовара);
             foreach (СтрокаПретензии _neededItem in _listComplaintRows)
             {
-                var fld = _neededItem.GetType().GetProperties();
-                foreach (var item in fld)
+                foreach (var property in _neededItem.GetType().GetProperties())
                 {
                     // All public properties are compared through reflection, but only comment and
                     // quantity differences are reported.
-                    var valueInterface = _itemComplaintRow.GetType().GetProperty(item.Name).GetValue(_itemComplaintRow, null);
-                    var valueLocal = _neededItem.GetType().GetProperty(item.Name).GetValue(_neededItem, null);
+                    var valueInterface = _itemComplaintRow.GetType().GetProperty(property.Name).GetValue(_itemComplaintRow, null);
+                    var valueLocal = _neededItem.GetType().GetProperty(property.Name).GetValue(_neededItem, null);
                     // object.Equals compares boxed values by value and treats two nulls as equal.
                     if (!object.Equals(valueInterface, valueLocal))
                     {
-                        switch (item.Name)
+                        switch (property.Name)
                         {
                             case "Коментарий":
                                 columnForModify.Add("Comment");
