@@ -6,13 +6,13 @@ namespace InternetOrder
     public static class RejectionsHelper
     {
         /// <summary>
-        /// True when every row of obj1 has a row in obj2 with the same КодТовара and Количество.
-        /// Extra rows in obj2 are ignored. A null obj2 gives false.
+        /// True when every row of rejection has a row in other with the same КодТовара and Количество.
+        /// Extra rows in other are ignored. A null other gives false.
         /// </summary>
-        public static bool EqualRejections(this Дефектура obj1, Дефектура obj2)
+        public static bool EqualRejections(this Дефектура rejection, Дефектура other)
         {
-            if (obj2 != null)
-                return obj1.СтрокиДокумента.Join(obj2.СтрокиДокумента, item => item.КодТовара, item2  => item2.КодТовара, (item, item2) => new { item, item2}).Where(a => a.item.Количество == a.item2.Количество).Select(a => a.item).Distinct().Count() == obj1.СтрокиДокумента.Count();
+            if (other != null)
+                return rejection.СтрокиДокумента.Join(other.СтрокиДокумента, row => row.КодТовара, otherRow  => otherRow.КодТовара, (row, otherRow) => new { row, otherRow}).Where(pair => pair.row.Количество == pair.otherRow.Количество).Select(pair => pair.row).Distinct().Count() == rejection.СтрокиДокумента.Count();
             return false;
         }
     }
