@@ -110,8 +110,7 @@ namespace InternetOrder
 			{
 				// Sorts the stored list in place, newest creation date first, so every read
 				// reorders _allComplaints itself.
-				var allComplaints = _allComplaints;
-				allComplaints.Sort((i, k) =>
+				_allComplaints.Sort((i, k) =>
 				  {
 					  if (i.Complaint.ДатаСоздания == k.Complaint.ДатаСоздания) return 0;
 					  else if (i.Complaint.ДатаСоздания > k.Complaint.ДатаСоздания) return -1;
@@ -164,7 +163,7 @@ namespace InternetOrder
 				Идентификатор = IdentityFactory.GetIdentity(),
 				Коментарий = "",
 				НомерСчета = nakl.ДокументНомер,
-				Статус = 5,
+				Статус = (int)ComplaintStatus.NotSended,
 				ДатаСоздания = DateTime.Now,
 			};
 
@@ -180,8 +179,7 @@ namespace InternetOrder
 			{
 				try
 				{
-					var nakl = GetBills(billNumber, visualizer);
-					CreateNewComplaintByBill(nakl);
+					CreateNewComplaintByBill(GetBill(billNumber, visualizer));
 				}
 				catch (Exception thrown)
 				{
@@ -433,8 +431,7 @@ namespace InternetOrder
 					{
 						// One invoice request per fetched complaint; each complaint enters the
 						// list through the same ten-item cap.
-						var elements = GetBills(item.НомерСчета, visualizer);
-						UpdateExistingComplaint(elements, item);
+						UpdateExistingComplaint(GetBill(item.НомерСчета, visualizer), item);
 					}
 				}
 				catch (Exception thrown)
@@ -471,7 +468,7 @@ namespace InternetOrder
 			return complaintList.ToList();
 		}
 
-		private ДанныеНакладной GetBills(string str, IProgressVisualizer visualizer)
+		private ДанныеНакладной GetBill(string billNumbers, IProgressVisualizer visualizer)
 		{
 			visualizer.SetProgressText("Получение накладных...");
 			using (IServiceFactory factory = new WebServiceFactory())
@@ -482,10 +479,9 @@ namespace InternetOrder
 					{
 						// Several invoice numbers may be separated by space, comma or semicolon,
 						// but only the first invoice returned is used.
-						var array = str.Split(new char[] { ' ', ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
+						var numbers = billNumbers.Split(new char[] { ' ', ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
 						var id = IdentityFactory.GetIdentity();
-						var elements = new List<ДанныеНакладной>(server.ПолучитьДанныеНакладных(id, array)).First();
-						return elements;
+						return new List<ДанныеНакладной>(server.ПолучитьДанныеНакладных(id, numbers)).First();
 					}
 					catch (Exception ex)
 					{
