@@ -315,7 +315,6 @@ namespace InternetOrder
                     // Each clause narrows whatever Items holds at that moment.
                     for(int j=0; j<filterParts.Length; j++)
                     {
-                        string filterPart = filterParts[j].ToString();
                         // Filtering should always return a subset of the base list, based
                         // on its internal list, so that we only ever have to remove the 
                         // items which were filtered out. 
@@ -329,8 +328,7 @@ namespace InternetOrder
                         }
 
                         //Parse out the filter info parts.
-                        SingleFilterInfo parts = parsedParts[j];
-                        ApplyFilter(parts);
+                        ApplyFilter(parsedParts[j]);
                     }
 
                     

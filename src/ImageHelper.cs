@@ -211,8 +211,7 @@ namespace InternetOrder
         public static Bitmap GetImageFromBytes (this byte[] array)
         {
             TypeConverter tc = TypeDescriptor.GetConverter (typeof(System.Drawing.Bitmap));                     
-            Bitmap result = (Bitmap)tc.ConvertFrom (array);
-            return result;          
+            return (Bitmap)tc.ConvertFrom (array);
         }
     }
 }

@@ -22,7 +22,7 @@ namespace InternetOrder {
             return source.Select<string, string>(str => formatStr.FormatStr(str));
         }
         public static string FormatStr(this string formatString, IFormatProvider format, params object[] args) {
-            return string.Format(format, formatString, args); ;
+            return string.Format(format, formatString, args);
         }      
     }
 }

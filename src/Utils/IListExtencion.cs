@@ -21,9 +21,7 @@ namespace InternetOrder.Utils
                 
                 for (int i = 0; i < props.Count; i++)
                 {
-                    PropertyDescriptor prop = props[i];
-                    
-                    table.Columns.Add(prop.Name);                                                     
+                    table.Columns.Add(props[i].Name);                                                     
                 }
 
                 // One buffer is reused for every item. Rows.Add copies it into each new row.
