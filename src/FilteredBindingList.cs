@@ -36,18 +36,18 @@ namespace InternetOrder
                     PropertyDescriptor prop = SortPropertyCore;
                     if (prop != null)
                     {
-                        object prop1 = item1 == null ? null : prop.GetValue(item1);
-                        object prop2 = item2 == null ? null : prop.GetValue(item2);
-                        int val;
-                        if (prop1 == null)
-                            val = -1;
-                        else if (prop2 == null)
-                            val = 1;
+                        object value1 = item1 == null ? null : prop.GetValue(item1);
+                        object value2 = item2 == null ? null : prop.GetValue(item2);
+                        int comparison;
+                        if (value1 == null)
+                            comparison = -1;
+                        else if (value2 == null)
+                            comparison = 1;
                         else
-                            val = Comparer.Default.Compare(prop1, prop2);
+                            comparison = Comparer.Default.Compare(value1, value2);
                         if (SortDirectionCore == ListSortDirection.Descending)
-                            val *= -1;
-                        if (val == 0 || val > 0)
+                            comparison *= -1;
+                        if (comparison == 0 || comparison > 0)
                             return false;
                     }
                 }
@@ -82,20 +82,20 @@ namespace InternetOrder
                               {
                                   if (sortPropertyValue != null)
                                   {
-                                      object prop1 = lhs == null ? null : sortPropertyValue.GetValue(lhs);
-                                      object prop2 = rhs == null ? null : sortPropertyValue.GetValue(rhs);
-                                      int val;
-                                      if (prop1 == null && prop2 == null)
-                                          val = 0;
-                                      else if (prop1 == null)
-                                          val = -1;
-                                      else if (prop2 == null)
-                                          val = 1;
+                                      object value1 = lhs == null ? null : sortPropertyValue.GetValue(lhs);
+                                      object value2 = rhs == null ? null : sortPropertyValue.GetValue(rhs);
+                                      int comparison;
+                                      if (value1 == null && value2 == null)
+                                          comparison = 0;
+                                      else if (value1 == null)
+                                          comparison = -1;
+                                      else if (value2 == null)
+                                          comparison = 1;
                                       else
-                                          val = Comparer.Default.Compare(prop1, prop2);
+                                          comparison = Comparer.Default.Compare(value1, value2);
                                       if (sortDirectionValue == ListSortDirection.Descending)
-                                          val *= -1;
-                                      return val;
+                                          comparison *= -1;
+                                      return comparison;
                                   }
                                   return 0;
                               });
@@ -173,8 +173,8 @@ namespace InternetOrder
                 for (int i = 0; i < this.Count; i++)
                 {
                     T item = this.Items[i];
-                    object obj = pinfo.GetValue(item, null);
-                    if (obj != null && obj.Equals(key))
+                    object value = pinfo.GetValue(item, null);
+                    if (value != null && value.Equals(key))
                     {
                         return i;
                     }
@@ -461,51 +461,51 @@ namespace InternetOrder
             {
                 while (curT.MoveNext())
                 {
-                    T val = curT.Current;
+                    T item = curT.Current;
                     //Check all the filter criteria.
                     foreach (SingleFilterInfo filterParts in filterPartsList)
                     {
-                        Type propertyType =
+                        Type comparableInterface =
                           TypeDescriptor.GetProperties(typeof(T))
                           [filterParts.PropName].PropertyType.UnderlyingSystemType.GetInterface("IComparable");
 
                         //Check to make sure the type in implements IComparable.
-                        if (propertyType == null)
+                        if (comparableInterface == null)
                         {
                             throw new InvalidOperationException("Filtered property must implement IComparable.");
                         }
 
                         //Get the value in this proprety.
-                        if (filterParts.PropDesc.GetValue(val) != null)
+                        if (filterParts.PropDesc.GetValue(item) != null)
                         {
                             //change IComparable to StringLikeComparable for Like operator
                             IComparable comparer;
                             if (filterParts.OperatorValue == FilterOperator.Like)
                             {
-                                comparer = new StringLikeComparable(filterParts.PropDesc.GetValue(val));
+                                comparer = new StringLikeComparable(filterParts.PropDesc.GetValue(item));
                             }
                             else
                             {
-                                comparer = filterParts.PropDesc.GetValue(val) as IComparable;
+                                comparer = filterParts.PropDesc.GetValue(item) as IComparable;
                             }
                             int compareVal = comparer.CompareTo(filterParts.CompareValue);
 
                             //Trim rows from deletion as needed.
                             if (filterParts.OperatorValue == FilterOperator.EqualTo && compareVal == 0)
                             {
-                                filteredValues.Add(val);
+                                filteredValues.Add(item);
                             }
                             if (filterParts.OperatorValue == FilterOperator.GreaterThan && compareVal > 0)
                             {
-                                filteredValues.Add(val);
+                                filteredValues.Add(item);
                             }
                             if (filterParts.OperatorValue == FilterOperator.LessThan && compareVal < 0)
                             {
-                                filteredValues.Add(val);
+                                filteredValues.Add(item);
                             }
                             if (filterParts.OperatorValue == FilterOperator.Like && compareVal == 0)
                             {
-                                filteredValues.Add(val);
+                                filteredValues.Add(item);
                             }
                         }
                     }
@@ -539,10 +539,10 @@ namespace InternetOrder
             List<T> filteredValues = new List<T>();
 
             //Check to make sure the type in implements IComparable.
-            Type propertyType = TypeDescriptor.GetProperties(typeof(T))[filterParts.PropName].PropertyType.UnderlyingSystemType.GetInterface("IComparable");
+            Type comparableInterface = TypeDescriptor.GetProperties(typeof(T))[filterParts.PropName].PropertyType.UnderlyingSystemType.GetInterface("IComparable");
             // Checked once per pass, before any item is examined, so an unsupported property
             // throws before the list is touched.
-            if (propertyType == null)
+            if (comparableInterface == null)
             {
                 throw new InvalidOperationException("Filtered property must implement IComparable.");
             }
@@ -552,20 +552,20 @@ namespace InternetOrder
             {
                 while (curT.MoveNext())
                 {
-                    T val = curT.Current;
+                    T item = curT.Current;
 
                     //Get the value in this proprety.
-                    if (filterParts.PropDesc.GetValue(val) != null)
+                    if (filterParts.PropDesc.GetValue(item) != null)
                     {
                         //change IComparable to StringLikeComparable for Like operator
                         IComparable comparer;
                         if (filterParts.OperatorValue == FilterOperator.Like)
                         {
-                            comparer = new StringLikeComparable(filterParts.PropDesc.GetValue(val));
+                            comparer = new StringLikeComparable(filterParts.PropDesc.GetValue(item));
                         }
                         else
                         {
-                            comparer = filterParts.PropDesc.GetValue(val) as IComparable;
+                            comparer = filterParts.PropDesc.GetValue(item) as IComparable;
                         }
                         // CompareValue was converted by the property's own TypeConverter, so both
                         // sides share a type, e.g. Price > '100' compares against decimal 100.
@@ -574,19 +574,19 @@ namespace InternetOrder
                         //Trim rows from deletion as needed.
                         if (filterParts.OperatorValue == FilterOperator.EqualTo && compareVal == 0)
                         {
-                            filteredValues.Add(val);
+                            filteredValues.Add(item);
                         }
                         if (filterParts.OperatorValue == FilterOperator.GreaterThan && compareVal > 0)
                         {
-                            filteredValues.Add(val);
+                            filteredValues.Add(item);
                         }
                         if (filterParts.OperatorValue == FilterOperator.LessThan && compareVal < 0)
                         {
-                            filteredValues.Add(val);
+                            filteredValues.Add(item);
                         }
                         if (filterParts.OperatorValue == FilterOperator.Like && compareVal == 0)
                         {
-                            filteredValues.Add(val);
+                            filteredValues.Add(item);
                         }
                     }
                 }
@@ -612,10 +612,10 @@ namespace InternetOrder
         /// </summary>
         private class StringLikeComparable : IComparable
         {
-            string value1;
-            public StringLikeComparable(object _text)
+            string text;
+            public StringLikeComparable(object value)
             {
-                value1 = (string)_text;
+                text = (string)value;
             }
 
             public int CompareTo(object obj)
@@ -623,7 +623,7 @@ namespace InternetOrder
                 if (obj is string)
                 {
                     string stringValueToFind = (string)obj;
-                    if (value1.ToLower().IndexOf(stringValueToFind.ToLower()) > -1)
+                    if (text.ToLower().IndexOf(stringValueToFind.ToLower()) > -1)
                     {
                         return 0;
                     }
@@ -642,8 +642,8 @@ namespace InternetOrder
         {
             List<SingleFilterInfo> filterParts = new List<SingleFilterInfo>();
 
-            string[] lt = filterPart.Split(new char[] { '&' });
-            foreach (string input in lt)
+            string[] clauses = filterPart.Split(new char[] { '&' });
+            foreach (string input in clauses)
             {
                 filterParts.Add(ParseFilter(input));
             }
