@@ -461,14 +461,14 @@ namespace InternetOrder
         {
             
             Exception ex = null;
-            RegistrySertForm serialResult = null;
+            RegistrySertForm sertForm = null;
             using (var _billForm = new BillForm())
             {
 
                 if (_billForm.ShowDialog() == DialogResult.OK)
                 {
-                    serialResult = new RegistrySertForm();
-                    serialResult.Show();
+                    sertForm = new RegistrySertForm();
+                    sertForm.Show();
                     ProgressWorker.Run(new DefaultProgressService(), true,
                        delegate(IProgressVisualizer v)
                        {
@@ -503,10 +503,10 @@ namespace InternetOrder
         /// </summary>
         public void ShowRegestrySertificates()
         {
-            object obj = ArchiveController.Instance.ArchiveItem.GetTag();
-            if (obj is ДанныеНакладной)
+            object tag = ArchiveController.Instance.ArchiveItem.GetTag();
+            if (tag is ДанныеНакладной)
             {
-                using (var form = new RegistrySertForm((ДанныеНакладной) obj))
+                using (var form = new RegistrySertForm((ДанныеНакладной) tag))
                 {
                     form.ShowDialog();
                 }
@@ -729,11 +729,11 @@ namespace InternetOrder
             return false;
         }
 
-        private void notifyUdpateComplete(Object obj, DoneUpdateEventArgs arg)
+        private void notifyUdpateComplete(Object sender, DoneUpdateEventArgs arg)
         {
 	        if(OnUpdateComplete != null)
 	        {
-	            OnUpdateComplete(obj, arg);
+	            OnUpdateComplete(sender, arg);
 	        }
         }
     }

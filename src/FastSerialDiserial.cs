@@ -24,10 +24,10 @@ namespace InternetOrder
           // Get XmlSerializer
           var xmlSer = new XmlSerializer(typeof(T));
           // Deserialize
-          T config = (T)xmlSer.Deserialize(reader);
+          T result = (T)xmlSer.Deserialize(reader);
           // The reader is closed on success and on error; any error yields default(T) with no message.
           reader.Close();
-          return config;
+          return result;
         }
       }
       catch (Exception)

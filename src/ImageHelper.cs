@@ -58,8 +58,8 @@ namespace InternetOrder
             // Width is 16 per icon plus 3 between neighbours. For example, three icons give 3 × 16
             // + 2 × 3 = 54.
             int width = images.Count * imgHeight + (images.Count - 1) * 3;
-            Bitmap classProp = new Bitmap(width, imgHeight);
-            using (Graphics g = Graphics.FromImage(classProp))
+            Bitmap strip = new Bitmap(width, imgHeight);
+            using (Graphics g = Graphics.FromImage(strip))
             {
                 foreach (var img in images)
                 {
@@ -76,7 +76,7 @@ namespace InternetOrder
                     img.Dispose();
                 }
             }
-            return classProp;
+            return strip;
         }
 		
 		public static Image CreateImage(СтрокаСправочника glossary, bool changed)
@@ -122,8 +122,8 @@ namespace InternetOrder
             int xOffset = 0;
             int imgHeight = 16;
             int width = images.Count * imgHeight + (images.Count - 1) * 3;
-            Bitmap classProp = new Bitmap(width, imgHeight);
-            using (Graphics g = Graphics.FromImage(classProp))
+            Bitmap strip = new Bitmap(width, imgHeight);
+            using (Graphics g = Graphics.FromImage(strip))
             {
                 foreach (var img in images)
                 {
@@ -137,7 +137,7 @@ namespace InternetOrder
                     img.Dispose();
                 }
             }
-            return classProp;
+            return strip;
         }
 
         public static Image CreateImage(СтрокаСправочника glossary, СтрокаПрайса price)
@@ -186,8 +186,8 @@ namespace InternetOrder
             int xOffset = 0;
             int imgHeight = 16;
             int width = images.Count * imgHeight + (images.Count - 1) * 3;
-            Bitmap classProp = new Bitmap(width, imgHeight);
-            using (Graphics g = Graphics.FromImage(classProp))
+            Bitmap strip = new Bitmap(width, imgHeight);
+            using (Graphics g = Graphics.FromImage(strip))
             {
                 foreach (var img in images)
                 {
@@ -201,7 +201,7 @@ namespace InternetOrder
                     img.Dispose();
                 }
             }
-            return classProp;
+            return strip;
         }
 
         /// <summary>

@@ -14,11 +14,11 @@ namespace InternetOrder
         public static IEnumerable<TInput> Where<TInput>(this IEnumerable<TInput> list, Func<TInput, bool> whereFunc)
         {
             var newList = new List<TInput>();
-            foreach (var nd in list)
+            foreach (var item in list)
             {
-                if (whereFunc.Invoke(nd))
+                if (whereFunc.Invoke(item))
                 {
-                    newList.Add(nd);
+                    newList.Add(item);
                 }
             }
             return newList;
@@ -26,9 +26,9 @@ namespace InternetOrder
         public static IEnumerable<TOutput> Select<TInput, TOutput>(this IEnumerable<TInput> list, Func<TInput, TOutput> selection)
         {
             var newList = new List<TOutput>();
-            foreach (var nd in list)
+            foreach (var item in list)
             {
-                newList.Add(selection(nd));
+                newList.Add(selection(item));
             }
             return newList;
         }
