@@ -136,19 +136,19 @@ namespace InternetOrder
             // Each local row in its original order, replaced by the server row with the same Код
             // when there is one.
             var updatedRows = from itemR1 in reference1.СтрокиСправочника
-                       join itemR2 in reference2.СтрокиСправочника on itemR1.Код equals itemR2.Код into tmp
-                       from last in tmp.DefaultIfEmpty()
-                       select last ?? itemR1;
+                              join itemR2 in reference2.СтрокиСправочника on itemR1.Код equals itemR2.Код into tmp
+                              from last in tmp.DefaultIfEmpty()
+                              select last ?? itemR1;
 
             // Server rows whose Код is new locally.
             var addedRows = (from itemR2 in reference2.СтрокиСправочника
-                        join itemR1 in reference1.СтрокиСправочника on itemR2.Код equals itemR1.Код into tmp
-                        from last in tmp.DefaultIfEmpty()
-                        select new
-                        {
-                            itemR2,
-                            tmp,last
-                        }).Where(a => a.last == null).Select(a => a.itemR2);
+                             join itemR1 in reference1.СтрокиСправочника on itemR2.Код equals itemR1.Код into tmp
+                             from last in tmp.DefaultIfEmpty()
+                             select new
+                             {
+                                 itemR2,
+                                 tmp,last
+                             }).Where(a => a.last == null).Select(a => a.itemR2);
 
             // Union keeps the first row per Код, so new rows follow the local ones and no row is
             // ever removed. Example: local {A1, B1} and server {B2, C2} give {A1, B2, C2}.
