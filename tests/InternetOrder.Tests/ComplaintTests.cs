@@ -9,7 +9,7 @@ using Xunit;
 namespace InternetOrder.Tests
 {
     /// <summary>
-    /// Complaints (J12) through ComplaintController, with the stand-in server.
+    /// Complaints through ComplaintController, with the stand-in server.
     /// </summary>
     public class ComplaintTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace InternetOrder.Tests
 {
     /// <summary>
-    /// News (J13), self-update (J5) and the daily upload of the log files (J15).
+    /// News, self-update and the daily upload of the log files.
     /// </summary>
     public class NewsUpdateTests
     {
