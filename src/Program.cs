@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Threading;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
