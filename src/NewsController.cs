@@ -84,7 +84,7 @@ namespace InternetOrder
             int newsCount = 0;
             using (var service = factory.GetService())
             {
-                // The progress callback is created once and attached to this service instance.
+                // The progress callback is attached to this service instance only.
                 service.ProgressDelegate += (o, e) => visualizer.ReportProgress((int)e.TotalSize, e.ProcessedSize);
 
                 // Asks only for news since the last request. On the first run, DateTime.MinValue
